@@ -19,9 +19,6 @@ using System.Drawing.Design;
 using System.Drawing.Text;
 using System.ComponentModel.Design;
 
-using CD1.Structure;
-using CD1.DataStructure;
-using MonitorEvents;
 
 namespace Reader5
 {

@@ -1,14 +1,7 @@
 using ComponentFactory.Krypton.Toolkit;
-using DaslFetcher.Enums;
 using DaslFetcher.Meters;
-using DaslFetcher.Ports.Ports;
 using DaslFetcher.Structures.Base;
-using DaslFetcher.Structures.CurrentParametr;
-using DaslFetcher.Structures.LoggerSampling;
-using DostawcaMierników;
-using Reader4Helper.Data.DataTable;
 
-using Reader5.Wzorce;
 
 using System;
 using System.Collections.Generic;

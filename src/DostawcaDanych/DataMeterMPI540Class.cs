@@ -8,10 +8,9 @@ using System.IO;
 using System.Security.Cryptography;
 using System.Threading;
 using System.Linq;
-using PATConfigurator2;
 using ComponentFactory.Krypton.Toolkit;
-using DaslFetcher.Meters.Meter;
-using DaslFetcher.Structures.Base.MemoryStructure;
+using static DaslFetcher.Meters.Meter;
+using static DaslFetcher.Structures.Base.MemoryStructure;
 
 namespace Reader5.DostawcaDanych
 {

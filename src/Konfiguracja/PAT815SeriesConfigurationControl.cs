@@ -24,6 +24,7 @@ namespace Reader5.Konfiguracja
         /// </summary>
         private List<FileParameters>.Enumerator _currentFile;
         private List<FilesStructure> _retrievedFiles;
+        private PATConfigurator.pat8xxConfigurator pat;
         public PAT815SeriesConfigurationControl(KryptonManager managerKryptona, Lang lang, DaslFetcher.DataProviders.Fetcher fetcherManager, DaslFetcher.Meters.Meter selectedMeter, ReaderSettings readerSettings)
         {
             InitializeComponent();

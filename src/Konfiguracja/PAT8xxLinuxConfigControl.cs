@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.IO.Compression;
 using ComponentFactory.Krypton.Toolkit;
-using DaslFetcher;
 using DaslFetcher.Structures;
 using DaslFetcher.Structures.Base;
 using DaslFetcher.Meters;
@@ -35,6 +34,9 @@ namespace Reader5.Konfiguracja
         /// index 0.
         /// </summary>
         private int _indexFile;
+        private KryptonManager _managerKrypton;
+        private Fetcher _fetcherManager;
+        private PATConfigurator.pat8xxConfigurator _patConfigutation;
 
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.TableLayoutPanel mainTableLayoutPanel;

@@ -1,13 +1,6 @@
 using System;
 using System.Xml;
 using System.IO;
-using DaslFetcher.Structures;
-using DaslFetcher.Structures.Base;
-using DaslFetcher.Structures.LoggerStructs;
-using DaslFetcher.Structures.PATStructs;
-using DaslFetcher.Structures.RTCStructs;
-using PATConfigurator;
-using Commands;
 
 namespace Reader5.Konfiguracja
 {

@@ -1,8 +1,6 @@
 using DaslFetcher.Meters;
 using DaslFetcher.Meters.PAT.Enum;
-using PATConfigurator2;
 using System.Windows.Forms;
-using DaslFetcher.Structures.Base;
 using DaslFetcher.Structures;
 
 namespace Reader5.OdczytZMiernika

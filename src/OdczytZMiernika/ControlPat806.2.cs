@@ -1,14 +1,7 @@
-using DaslFetcher;
 using DaslFetcher.Meters;
-using DaslFetcher.Meters.Interfaces;
-using DaslFetcher.Meters.MeterViewModel;
-using DaslFetcher.Meters.PAT;
 using DaslFetcher.Meters.PAT.Enum;
 using DaslFetcher.Structures;
 using DaslFetcher.Structures.Base;
-using DaslFetcher.Structures.SubMemoryBlocks.StandardBlocks;
-using ImportedBaseControlReadFromMeter;
-using Materiały_Reader;
 using Newtonsoft.Json;
 using PopupControl;
 using Reader5;

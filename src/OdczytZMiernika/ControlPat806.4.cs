@@ -1,4 +1,3 @@
-using Reader4Helper;
 using System;
 
 namespace Reader5.OdczytZMiernika

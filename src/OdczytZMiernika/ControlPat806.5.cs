@@ -1,13 +1,7 @@
 using System;
-using DaslFetcher.Meters.Meters;
-using DaslFetcher.Meters.Meters.PAT;
-using DaslFetcher.Meters.Meters.PAT.Enum;
 using DaslFetcher.Meters.PAT.Enum;
-using PATConfigurator2;
-using Reader4Helper;
 using ZedGraph;
 using DaslFetcher.Meters;
-using DaslFetcher.Meters.Meters.PAT.Band;
 using System.Windows.Forms;
 
 namespace Reader5.OdczytZMiernika

@@ -1,10 +1,8 @@
 using ComponentFactory.Krypton.Navigator;
 using ComponentFactory.Krypton.Toolkit;
 using DaslFetcher.Meters;
-using DaslFetcher.Meters.PAT;
 using DaslFetcher.Meters.PAT.Enum;
 using DaslFetcher.Structures;
-using DaslFetcher.Structures.Base;
 using Reader5.OdczytZMiernika;
 using System;
 using System.Collections.Generic;

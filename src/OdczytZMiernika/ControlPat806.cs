@@ -3,12 +3,10 @@ using ComponentFactory.Krypton.Navigator;
 using ComponentFactory.Krypton.Ribbon;
 using DaslFetcher.DataProviders;
 using DaslFetcher.Meters;
-using DaslFetcher.Protocols;
 using DaslFetcher.Structures;
 using DaslFetcher.Structures.Base;
 using Ionic.Zip;
 using Newtonsoft.Json;
-using Reader4Helper;
 using Reader5.Properties;
 using System;
 using System.Collections.Generic;
@@ -21,10 +19,7 @@ using System.Security.Cryptography;
 using System.IO.Compression;
 using System.Data.SQLite;
 using System.Dynamic;
-using Reader5.Event;
-using Reader5.Helper;
 
-using static Reader4Helper.Conversion;
 using ComponentFactory.Krypton.Toolkit;
 
 namespace Reader5.OdczytZMiernika

@@ -41,6 +41,13 @@ namespace Reader5.OdczytZMiernika
         }
 
         /// <summary>
+        /// Named states of the box: ErrorStop is the pink error state, InProgress the gold one.
+        /// </summary>
+        internal enum eState { ErrorStop = 0, InProgress = 2 }
+
+        internal void SetInfoState(string text, string extraText, bool showMarqueProgres, eState state) => SetInfoState(text, extraText, showMarqueProgres, (int)state);
+
+        /// <summary>
         /// Can be called from any thread; a call off the UI thread is marshalled with Invoke and
         /// blocks until the UI has updated.
         /// </summary>

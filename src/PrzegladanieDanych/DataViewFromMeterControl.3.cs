@@ -197,7 +197,7 @@ namespace Reader5.PrzegladanieDanych
 
             if (factory.GetType() == typeof(DataMeterMPI540Class))
             {
-                List<string> functions = factory.getFunctionList(meter.ID, meter);
+                List<string> functions = factory.getFunctionList(meter.ID, meter).ToList();
 
                 foreach (string function in functions)
                 {

@@ -1,5 +1,4 @@
 using ComponentFactory.Krypton.Toolkit;
-using BraroRa.Controls;
 using Reader5;
 using System;
 using System.Drawing;

@@ -11,11 +11,8 @@ using System.Reflection;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
 using DaslFetcher.Meters;
-using BraroRa.Export;
-using Reader5.DostawcaDanych.DataMeterVAL5Class;
-using Reader5.ElementyProgramu;
+using static Reader5.DostawcaDanych.DataMeterVAL5Class;
 using Reader5.PrzegladanieDanych.Tests;
-using Reader5.PrzegladanieDanych.Tests.Common;
 using TreeMeter = Reader5.DostawcaDanych.DataMeterVAL5Class.TreeMeter;
 
 namespace Reader5.PrzegladanieDanych

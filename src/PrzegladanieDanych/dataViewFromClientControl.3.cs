@@ -1,22 +1,16 @@
 using ComponentFactory.Krypton.Navigator;
 using ComponentFactory.Krypton.Toolkit;
-using DaslFetcher;
 using DaslFetcher.Meters;
 using DaslFetcher.Structures.Base;
-using MMR_configuration;
 using Newtonsoft.Json;
-using PATConfigurator;
-using PATConfigurator.Protocol;
 using PopupControl;
 using Reader5.DataMapRowsStructure;
 using Reader5.DostawcaDanych;
-using Reader5.EkranNarzedzia;
 using Reader5.OdczytZMiernika;
 using Reader5.PrzegladanieDanych.LOGGER;
 using Reader5.PrzegladanieDanych.Tests;
 using Reader5.Wydruki;
 using Reader5.XMLHandler;
-using Reader5Helper;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -24,7 +18,6 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using static PATConfigurator.TranslateTestParameters;
 
 namespace Reader5.PrzegladanieDanych
 {

@@ -6,7 +6,7 @@ namespace Reader5.PrzegladanieDanych
     using System.Linq;
     using ComponentFactory.Krypton.Toolkit;
     using Reader5.DostawcaDanych;
-    using Reader5.DostawcaDanych.DataMeterVAL5Class;
+    using static Reader5.DostawcaDanych.DataMeterVAL5Class;
 
     internal partial class dataViewFromClientControl : UserControl
     {

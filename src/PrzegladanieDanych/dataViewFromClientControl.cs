@@ -11,6 +11,7 @@ using System.Windows.Forms;
 using ComponentFactory.Krypton.Navigator;
 using Newtonsoft.Json;
 using Reader5.PrzegladanieDanych.LOGGER;
+using EsonelJsonResultModel = Reader5.PrzegladanieDanych.ElvalixJsonResultModel;
 
 namespace Reader5.PrzegladanieDanych
 {
@@ -49,7 +50,7 @@ namespace Reader5.PrzegladanieDanych
         private KryptonDataGridView dataGridViewTests;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
         private KryptonButton buttonImages;
-        private BraroRa.Controls.DoubleBufferedTableLayoutPanel tableLayoutPanel2;
+        private DoubleBufferedTableLayoutPanel tableLayoutPanel2;
         internal dataViewFromClientControl()
         {
             InitializeComponent();

@@ -1,6 +1,6 @@
 using ComponentFactory.Krypton.Toolkit;
 using Reader5.DostawcaDanych;
-using Reader5.DostawcaDanych.DataMeterVAL5Class;
+using static Reader5.DostawcaDanych.DataMeterVAL5Class;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

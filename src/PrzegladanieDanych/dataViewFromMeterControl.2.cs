@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using Reader5.DostawcaDanych;
 using DaslFetcher.Structures.Base;
 using ComponentFactory.Krypton.Toolkit;
-using Reader5.Scripts;
 
 namespace Reader5.PrzegladanieDanych
 {

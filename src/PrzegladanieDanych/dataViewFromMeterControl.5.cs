@@ -1,8 +1,6 @@
 using ComponentFactory.Krypton.Toolkit;
-using DaslFetcher.Console;
 using DaslFetcher.Meters;
 using DaslFetcher.Structures.Base;
-using DaslFetcher.Utils;
 using Ionic.Zip;
 using Reader5.DostawcaDanych;
 using Reader5.PrzegladanieDanych.LOGGER;

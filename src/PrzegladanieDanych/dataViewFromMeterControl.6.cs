@@ -7,9 +7,7 @@ using ClosedXML.Excel;
 using ComponentFactory.Krypton.Toolkit;
 using DaslFetcher.Meters;
 using Newtonsoft.Json.Linq;
-using Reader5.Agregator;
 using Reader5.DostawcaDanych;
-using Reader5.Model;
 using Reader5.PrzegladanieDanych.LOGGER;
 using chartSeries = Reader5.PrzegladanieDanych.LOGGER.frmChart.chartSeries;
 

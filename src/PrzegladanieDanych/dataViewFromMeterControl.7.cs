@@ -8,13 +8,7 @@ using ComponentFactory.Krypton.Toolkit;
 using ComponentFactory.Krypton.Ribbon;
 using ComponentFactory.Krypton.Navigator;
 
-using PATConfigurator;
-using DaslFetcher;
-using PATConfigurator2;
 using Reader5;
-using BraroRa.Controls;
-using PATConfigurator.DLC049_R1;
-using Reader5.PrzegladanieDanych.MIC10K;
 using Reader5.PrzegladanieDanych.LOGGER;
 
 namespace Reader5.PrzegladanieDanych

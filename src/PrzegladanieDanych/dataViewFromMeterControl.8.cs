@@ -4,12 +4,8 @@ namespace Reader5.PrzegladanieDanych
     /// A user control showing data read from the meter. It turns stored insulation-resistance
     /// oscillograms into chart images through LOGGER.frmChart.
     /// </summary>
-    internal class dataViewFromMeterControl : System.Windows.Forms.UserControl
+    internal partial class dataViewFromMeterControl : System.Windows.Forms.UserControl
     {
-        private Lang _lang;
-        private ReaderForm _owner;
-        public ComponentFactory.Krypton.Toolkit.KryptonDataGridView dataGridView1;
-
         /// <summary>
         /// Builds the chart image for one stored measurement. It returns null when the function is
         /// not handled, when the lookup finds no data, or when any step fails.

@@ -2,24 +2,18 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using DaslFetcher.Meters;
 using Reader5.DostawcaDanych;
 using System.Globalization;
 using DaslFetcher.Structures.Base;
-using Reader4Helper.Sdf.Helper;
-using Reader5.DostawcaDanych.DataMeter;
 using ZedGraph;
 using System.Xml.Serialization;
 using System.Xml.Schema;
 using Newtonsoft.Json;
-using DostawcaPLikowAPI;
 using System.Drawing.Printing;
-using Reader5.PrzegladanieDanych.LOGGER.dataReader;
 using Reader5.PrzegladanieDanych.LOGGER;
 using ComponentFactory.Krypton.Toolkit;
 
-using DaslFetcher;
-using DaslFetcher.Meters.Meter;
+using static DaslFetcher.Meters.Meter;
 using static Reader5.PrzegladanieDanych.LOGGER.frmChart;
 using ClosedXML.Excel;
 

@@ -2,20 +2,12 @@ using ComponentFactory.Krypton.Ribbon;
 using ComponentFactory.Krypton.Toolkit;
 using ClosedXML;
 using ClosedXML.Excel;
-using DaslFetcher.Function;
-using DaslFetcher.Meters.Meter;
-using DaslFetcher.Structures;
+using static DaslFetcher.Meters.Meter;
 using DaslFetcher.Structures.Base;
-using BraroRa.Controls;
 using mRibbon;
-using MMR_configuration.Structures;
 using PopupControl;
 using Reader5.DostawcaDanych;
-using Reader5.Podsumowanie;
-using Reader5.Podsumowanie.Boxy;
 using Reader5.PrzegladanieDanych.Tests;
-using Reader5.Test.ItemViewer;
-using Reader4Helper;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -232,7 +224,7 @@ namespace Reader5.PrzegladanieDanych
         internal delegate void DelegatSelectMeter(string[] functionList, Boolean isLogger, Boolean isTendRcd);
         internal event DelegatSelectMeter onSelectMeter;
 
-        internal delegate void DelegatSelectRowChange(Boolean rowSelect);
+        internal delegate void DelegatSelectRowChange(int rowCount, int cellCount);
         internal event DelegatSelectRowChange onSelectRowChange;
 
         /// <summary>

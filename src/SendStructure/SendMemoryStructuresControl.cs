@@ -68,7 +68,7 @@ namespace Reader5.SendStructure
             }
             else
             {
-                progresControl.SetInfoState(_lang.ReadString("SendMemoryStructuresControl", "noStructuresToSendText"), _lang.ReadString("SendMemoryStructuresControl", "noStructuresToSendExtraText"), false);
+                progresControl.SetInfoState(_lang.ReadString("SendMemoryStructuresControl", "noStructuresToSendText"), _lang.ReadString("SendMemoryStructuresControl", "noStructuresToSendExtraText"), false, 0);
             }
         }
 
@@ -177,7 +177,7 @@ namespace Reader5.SendStructure
                         _selectedMeter.OperationError -= new EventHandler<OperationErrorEventArgs>(OnOperationError);
                         _selectedMeter.OperationProgress -= new EventHandler<OperationProgressEventArgs>(OnOperationProgress);
                         _selectedMeter.SendingStructureFinished -= new EventHandler(OnSendingStructureFinished);
-                        progresControl.SetInfoState(_lang.ReadString("SendMemoryStructuresControl", "structureSendingErrorText"), _lang.ReadString("SendMemoryStructuresControl", "structureSendingErrorExtraText"), false);
+                        progresControl.SetInfoState(_lang.ReadString("SendMemoryStructuresControl", "structureSendingErrorText"), _lang.ReadString("SendMemoryStructuresControl", "structureSendingErrorExtraText"), false, 0);
                     }
                     break;
             }

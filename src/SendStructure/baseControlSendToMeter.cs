@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using Reader5.DostawcaDanych;
 using Reader5.OdczytZMiernika;
-using Reader5.Struktury;
-using Reader5.Struktury.Functions;
 using static Reader5.DostawcaDanych.DataMeterVAL5Class;
 
 namespace Reader5.SendStructure

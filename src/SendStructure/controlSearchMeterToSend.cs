@@ -8,9 +8,7 @@ using System.Linq;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
 using DaslFetcher.DataProviders;
-using DaslFetcher.MeterConfiguration;
 using DaslFetcher.Meters;
-using DaslFetcher.Properties;
 using Reader5.OdczytZMiernika;
 
 namespace Reader5.SendStructure
@@ -306,8 +304,10 @@ namespace Reader5.SendStructure
                     break;
                 case ReaderSettings.DetectionType.List:
                     List<Meter.MeterModel> _listType = new List<Meter.MeterModel>();
+                    // The two enums differ in values; names match once '_' is dropped (MPI520 → MPI_520).
                     foreach (ReaderSettings.MeterModel meterModel in _readerSettings.SearchList)
-                        _listType.Add(meterModel);
+                        _listType.AddRange(Enum.GetValues(typeof(Meter.MeterModel)).Cast<Meter.MeterModel>()
+                            .Where(m => string.Equals(m.ToString().Replace("_", ""), meterModel.ToString(), StringComparison.OrdinalIgnoreCase)));
 
                     _fetcher.SearchMeters(_listType, string.Empty);
                     break;

@@ -326,7 +326,11 @@ namespace Reader5.SendStructure
     {
 
         private Meter _selectedMeter;
+        private Fetcher _fetcher;
+        private KryptonManager _kryptonManager;
         private readonly string _zipName = "UpdatePackage";
+        // Firmware address; READER5_UPDATE_URL points it elsewhere (e.g. a local server).
+        private static readonly string _updateUrl = Environment.GetEnvironmentVariable("READER5_UPDATE_URL") ?? "http://updates.example/download.php?grupa=PAT_8xx_Software";
         private FilesConfig _filesConfig;
         private string _updateDestinition;
         private ReaderSettings _readerSettings;
@@ -467,7 +471,7 @@ namespace Reader5.SendStructure
 
             try
             {
-                System.Net.HttpWebRequest tempRequestVersion = (System.Net.HttpWebRequest)System.Net.WebRequest.Create("http://updates.example/download.php?grupa=PAT_8xx_Software&version=true");
+                System.Net.HttpWebRequest tempRequestVersion = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(_updateUrl + "&version=true");
                 tempRequestVersion.Proxy = System.Net.WebRequest.DefaultWebProxy;
                 tempRequestVersion.Timeout = 5000;
 
@@ -499,7 +503,7 @@ namespace Reader5.SendStructure
                 _webClient.DownloadFileCompleted += OnDownloadCompleted;
                 _webClient.DownloadProgressChanged += OnDownloadProgressChanged;
                 
-                _webClient.DownloadFileAsync(new System.Uri("http://updates.example/download.php?grupa=PAT_8xx_Software"), _downloadDestinition);
+                _webClient.DownloadFileAsync(new System.Uri(_updateUrl), _downloadDestinition);
             }
             catch (System.Exception ex)
             {

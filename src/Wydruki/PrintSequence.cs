@@ -1,13 +1,7 @@
 using ComponentFactory.Krypton.Toolkit;
-using DaslFetcher;
 using DaslFetcher.Meters;
-using DaslFetcher.TestTrees;
 using Reader5.DostawcaDanych;
-using Reader5.Forms;
-using Reader5.Struktury;
-using Reader5.Struktury.Functions;
 using Reader5.Wydruki;
-using Reader5.Wydruki.MeterPrint;
 using System.Collections.Generic;
 using System.Linq;
 

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Drawing.Printing;
-using Reader5.Parameters_Projekt;
-using Reader5.DB;
 using BraroRa;
 using System.Windows.Forms;
 using BraroRa.Wydruki;

@@ -74,20 +74,20 @@ namespace Reader5.Wydruki
                 printTextParameter.format.Alignment = StringAlignment.Center;
                 printTextParameter.width_pix = PrintInstruction.obszarZadruku.Width - 20;
                 PrintInstruction.CursorY += 5;
-                PrintInstruction.CursorY = PrintText(PrintInstruction.obszarZadruku.X + 10, PrintInstruction.CursorY, printTextParameter);
+                PrintInstruction.CursorY = PrintText(PrintInstruction.obszarZadruku.X + 10, PrintInstruction.CursorY, printTextParameter, BorderTyp.Empty, 0, 0);
 
                 PrintInstruction.CursorY += 5;
                 printTextParameter.text = PrintInstruction.printLang.ReadString("print", "obiectName", "obiectName");
                 printTextParameter.czcionka = czcionkaMidle;
                 printTextParameter.format.Alignment = StringAlignment.Near;
                 printTextParameter.width_pix = Width2 - 20;
-                PrintInstruction.PrintText(PrintInstruction.obszarZadruku.X + 10, PrintInstruction.CursorY, printTextParameter);
+                PrintInstruction.PrintText(PrintInstruction.obszarZadruku.X + 10, PrintInstruction.CursorY, printTextParameter, BorderTyp.Empty, 0, 0);
 
                 printTextParameter.text = PrintInstruction.printLang.ReadString("print", "wykonawca", "wykonawca");
                 printTextParameter.czcionka = czcionkaMidle;
                 printTextParameter.format.Alignment = StringAlignment.Near;
                 printTextParameter.width_pix = Width2 - 20;
-                PrintInstruction.CursorY = PrintInstruction.CursorY = PrintText(PrintInstruction.obszarZadruku.X + Width2 + 10, PrintInstruction.CursorY, printTextParameter);
+                PrintInstruction.CursorY = PrintInstruction.CursorY = PrintText(PrintInstruction.obszarZadruku.X + Width2 + 10, PrintInstruction.CursorY, printTextParameter, BorderTyp.Empty, 0, 0);
 
                 PrintInstruction.CursorY += 5;
                 printTextParameter.text = _parametry.obiectName.Trim();
@@ -111,19 +111,19 @@ namespace Reader5.Wydruki
                 printTextParameter.czcionka = czcionkaSmall;
                 printTextParameter.format.Alignment = StringAlignment.Near;
                 printTextParameter.width_pix = PrintInstruction.obszarZadruku.Width - 20;
-                PrintInstruction.CursorY = PrintInstruction.PrintText(PrintInstruction.obszarZadruku.X + 10, PrintInstruction.CursorY, printTextParameter);
+                PrintInstruction.CursorY = PrintInstruction.PrintText(PrintInstruction.obszarZadruku.X + 10, PrintInstruction.CursorY, printTextParameter, BorderTyp.Empty, 0, 0);
 
                 printTextParameter.text = PrintInstruction.printLang.ReadString("print", "data", "data") + DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToShortTimeString();
                 printTextParameter.czcionka = czcionkaSmall;
                 printTextParameter.format.Alignment = StringAlignment.Near;
                 printTextParameter.width_pix = PrintInstruction.obszarZadruku.Width - 20;
-                PrintInstruction.CursorY = PrintInstruction.PrintText(PrintInstruction.obszarZadruku.X + 10, PrintInstruction.CursorY, printTextParameter);
+                PrintInstruction.CursorY = PrintInstruction.PrintText(PrintInstruction.obszarZadruku.X + 10, PrintInstruction.CursorY, printTextParameter, BorderTyp.Empty, 0, 0);
 
                 printTextParameter.text = PrintInstruction.printLang.ReadString("print", "file", "file") + _parametry.fileName;
                 printTextParameter.czcionka = czcionkaSmall;
                 printTextParameter.format.Alignment = StringAlignment.Near;
                 printTextParameter.width_pix = PrintInstruction.obszarZadruku.Width - 20;
-                PrintInstruction.CursorY = PrintInstruction.PrintText(PrintInstruction.obszarZadruku.X + 10, PrintInstruction.CursorY, printTextParameter);
+                PrintInstruction.CursorY = PrintInstruction.PrintText(PrintInstruction.obszarZadruku.X + 10, PrintInstruction.CursorY, printTextParameter, BorderTyp.Empty, 0, 0);
 
                 PrintInstruction.CursorY += 10;
                 // The frame covers everything from the top of the printable area down to the end
@@ -267,7 +267,7 @@ namespace Reader5.Wydruki
             PrintInstruction.CursorY += (index == 0) ? 0 : 10;
 
             RectangleF _azRect1 = new RectangleF(PrintInstruction.obszarZadruku.X, PrintInstruction.CursorY, PrintInstruction.obszarZadruku.Width, Height);
-            Height = PrintInstruction.PrintTextHeight(_azRect1.X, p, BorderTyp.Normal, 10);
+            Height = PrintInstruction.PrintTextHeight(_azRect1.X, p, BorderTyp.Normal, 10, 0);
 
             _azRect1.Height = Height;
             // The row is drawn only if its measured bottom lies strictly above the printable
@@ -303,7 +303,7 @@ namespace Reader5.Wydruki
             float Height1 = 10;
 
             _azRect1 = new RectangleF(PrintInstruction.obszarZadruku.X, PrintInstruction.CursorY, PrintInstruction.obszarZadruku.Width, Height1);
-            Height1 = PrintInstruction.PrintTextHeight(_azRect1.X, _p, BorderTyp.Normal, 10);
+            Height1 = PrintInstruction.PrintTextHeight(_azRect1.X, _p, BorderTyp.Normal, 10, 0);
 
             _azRect1.Height = Height1;
             if (_azRect1.Bottom < PrintInstruction.obszarZadruku.Bottom)
@@ -534,7 +534,7 @@ namespace Reader5.Wydruki
             _p.format.Alignment = StringAlignment.Center;
             _p.width_pix = PrintInstruction.obszarZadruku.Width;
 
-            return PrintInstruction.PrintTextHeight(PrintInstruction.obszarZadruku.X, _p, BorderTyp.Normal, 10);
+            return PrintInstruction.PrintTextHeight(PrintInstruction.obszarZadruku.X, _p, BorderTyp.Normal, 10, 0);
         }
 
         /// <summary>
@@ -554,7 +554,7 @@ namespace Reader5.Wydruki
             _p.format.Alignment = StringAlignment.Near;
             _p.width_pix = PrintInstruction.obszarZadruku.Width - 20;
 
-            return PrintInstruction.PrintTextHeight(PrintInstruction.obszarZadruku.X, _p, BorderTyp.Normal, 10);
+            return PrintInstruction.PrintTextHeight(PrintInstruction.obszarZadruku.X, _p, BorderTyp.Normal, 10, 0);
         }
 
         private float CalculateFunkcja(DataRow wiersz)

@@ -1,8 +1,5 @@
 using ComponentFactory.Krypton.Toolkit;
-using DaslFetcher.Meters;
-using EsonelJsonResultModel;
 using Ionic.Zip;
-using BraroRa.Controls;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Reader5.PrzegladanieDanych.LOGGER;
@@ -40,7 +37,7 @@ namespace Reader5.PrzegladanieDanych.Tests
             this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
             this.otherResultList = new System.Windows.Forms.FlowLayoutPanel();
             this.secondaryResultList = new System.Windows.Forms.FlowLayoutPanel();
-            this.labelTitle = new BraroRa.Controls.LabelWithSubOrSuperscript();
+            this.labelTitle = new LabelWithSubOrSuperscript();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
             this.mainResultList = new System.Windows.Forms.FlowLayoutPanel();
             this.tableLayoutPanel1.SuspendLayout();

@@ -5,15 +5,14 @@ using System.Windows.Forms;
 using System.Xml;
 using ComponentFactory.Krypton.Toolkit;
 using DaslFetcher.Meters;
-using EsonelJsonResultModel;
+using static Reader5.PrzegladanieDanych.ElvalixJsonResultModel;
+using EsonelJsonResultModel = Reader5.PrzegladanieDanych.ElvalixJsonResultModel;
 using Ionic.Zip;
-using BraroRa.Controls;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Reader5.PrzegladanieDanych.LOGGER;
 using Reader5.Properties;
 using Formatting = Newtonsoft.Json.Formatting;
-using DiagnosticMessage = EsonelJsonResultModel.DiagnosticMessage;
 
 namespace Reader5.PrzegladanieDanych.Tests
 {

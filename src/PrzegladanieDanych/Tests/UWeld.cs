@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 
-using Reader5.PrzegladanieDanych.SelvPelv;
 
 using ComponentFactory.Krypton.Toolkit;
 
