@@ -7,6 +7,7 @@ dotnet build tests/Reader5.Tests.csproj -c Release -v q -nologo
 out=tests/bin/Release/net48
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 export MONO_IOMAP=all
+export XDG_CONFIG_HOME=$(mktemp -d)
 wrap=""
 [ -z "$DISPLAY" ] && wrap="xvfb-run -a"
 set +e

@@ -326,12 +326,9 @@ namespace Reader5.OdczytZMiernika
         /// </summary>
         internal DataMeterVAL6Class CreateTMP_PlikDanych(Meter meter)
         {
-            string tmp = Path.Combine(Path.GetTempPath(), "tmpMeterData.val6");
-            if (File.Exists(tmp))
-                File.Delete(tmp);
-            _plikDanych = new DataMeterVAL6Class(tmp, _lang);
+            // Open(true) replaces the file left by an earlier read.
+            _plikDanych = new DataMeterVAL6Class(Path.Combine(Path.GetTempPath(), "tmpMeterData.val6"), _lang);
             _plikDanych.Open(true);
-            _selectedMeter = _selectedMeter ?? meter;
             return _plikDanych;
         }
 
