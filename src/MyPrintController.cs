@@ -8,6 +8,7 @@ using System.Drawing.Text;
 
 
 using PdfSharp.Drawing;
+using PdfSharp;
 
 /// <summary>
 /// Print controller that draws each printed page into a bitmap and collects those bitmaps as pages
@@ -79,14 +80,11 @@ class MyPrintController : PrintController
             XGraphics tempGraf = XGraphics.FromPdfPage(tempPage);
             tempGraf.SmoothingMode = XSmoothingMode.HighQuality;
 
-            tempGraf.Graphics.CompositingQuality = CompositingQuality.HighQuality;
-            tempGraf.Graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
-            tempGraf.Graphics.SmoothingMode = SmoothingMode.HighQuality;
-            tempGraf.Graphics.TextRenderingHint = TextRenderingHint.ClearTypeGridFit;
-
-            tempGraf.Graphics.Flush();
-
-            XImage img = XImage.FromGdiPlusImage(obrazek);
+            // The PDFsharp core build has no GDI+ bridge, so the bitmap goes in as a PNG stream.
+            var png = new System.IO.MemoryStream();
+            obrazek.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+            png.Position = 0;
+            XImage img = XImage.FromStream(png);
             // The image is drawn at its own size from the page origin, so it is not scaled to fit
             // A4.
             tempGraf.DrawImage(img, tempGraf.PageOrigin);

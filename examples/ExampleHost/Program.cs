@@ -15,7 +15,7 @@ static class Program
     static void Main(string[] args)
     {
         string file = args.Length > 0 ? args[0] : "", pin = args.Length > 1 ? args[1] : "";
-        var files = args.Skip(2).ToDictionary(f => f, f => System.IO.Path.GetFileName(f));
+        var files = args.Skip(2).Distinct().ToDictionary(f => f, f => System.IO.Path.GetFileName(f));
         Application.EnableVisualStyles();
         var manager = new KryptonManager();
         var owner = new KryptonForm { Text = "Example host", Width = 420, Height = 160 };

@@ -754,6 +754,7 @@ namespace Reader5.PrzegladanieDanych
                 TextState,
                 VisualInspection,
                 ValueState,
+                MeasureResult,
             }
         }
 

@@ -30,8 +30,8 @@ namespace Reader5.PrzegladanieDanych
 
             internal HeaderDataClass(string text, bool check)
             {
-                this.text = text;
-                this.whiteText = text.Replace("<sub>", null).Replace("</sub>", null);
+                this.text = text ?? "";
+                this.whiteText = this.text.Replace("<sub>", null).Replace("</sub>", null);
                 this.check = check;
             }
         }

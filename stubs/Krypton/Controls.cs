@@ -9,7 +9,12 @@ namespace ComponentFactory.Krypton.Toolkit
 {
     public class KryptonForm : Form
     {
-        public KryptonForm() { BackColor = KryptonManager.CurrentGlobalPalette.GetBackColor1(PaletteBackStyle.FormMain, PaletteState.Normal); }
+        bool userBack;
+        public KryptonForm() { ApplyPalette(); }
+        public override Color BackColor { get => base.BackColor; set { userBack = true; base.BackColor = value; } }
+        // The palette mode is often chosen after InitializeComponent, so the colour is taken again when the form is created.
+        void ApplyPalette() { if (!userBack) base.BackColor = KryptonManager.CurrentGlobalPalette.GetBackColor1(PaletteBackStyle.FormMain, PaletteState.Normal); }
+        protected override void OnCreateControl() { ApplyPalette(); base.OnCreateControl(); }
         public PaletteBorderStyle GroupBorderStyle { get; set; }
         public string TextExtra { get; set; } = "";
         public KryptonCollection<ButtonSpecAny> ButtonSpecs { get; } = new KryptonCollection<ButtonSpecAny>();
@@ -152,21 +157,7 @@ namespace ComponentFactory.Krypton.Toolkit
     public class KryptonDateTimePicker : DateTimePicker { }
     public class KryptonTrackBar : TrackBar { }
 
-    public class KryptonColorButton : Button
-    {
-        public Color SelectedColor { get; set; }
-        public event EventHandler<ColorEventArgs> SelectedColorChanged;
-        protected override void OnClick(EventArgs e)
-        {
-            base.OnClick(e);
-            using (ColorDialog dlg = new ColorDialog { Color = SelectedColor })
-                if (dlg.ShowDialog(this) == DialogResult.OK)
-                {
-                    SelectedColor = dlg.Color;
-                    SelectedColorChanged?.Invoke(this, new ColorEventArgs(dlg.Color));
-                }
-        }
-    }
+    public class KryptonColorButton : Button { }
 
     public class KryptonTreeView : TreeView
     {
@@ -182,18 +173,19 @@ namespace ComponentFactory.Krypton.Toolkit
             BackgroundColor = KryptonManager.CurrentGlobalPalette.GetBackColor1(PaletteBackStyle.GridBackgroundList, PaletteState.Normal);
         }
         public DataGridViewStyles GridStyles { get; }
+        protected override void OnCreateControl() { GridStyles.StyleBackground = GridStyles.StyleBackground; base.OnCreateControl(); }
         public bool HideOuterBorders { get => BorderStyle == BorderStyle.None; set => BorderStyle = value ? BorderStyle.None : BorderStyle.FixedSingle; }
     }
 
     public class KryptonPanel : Panel, ISupportInitialize
     {
         PaletteBackStyle backStyle;
+        bool userBack;
         public KryptonPanel() { PanelBackStyle = PaletteBackStyle.PanelClient; }
-        public PaletteBackStyle PanelBackStyle
-        {
-            get => backStyle;
-            set { backStyle = value; BackColor = KryptonManager.CurrentGlobalPalette.GetBackColor1(value, PaletteState.Normal); }
-        }
+        public PaletteBackStyle PanelBackStyle { get => backStyle; set { backStyle = value; ApplyPalette(); } }
+        public override Color BackColor { get => base.BackColor; set { userBack = true; base.BackColor = value; } }
+        void ApplyPalette() { if (!userBack) base.BackColor = KryptonManager.CurrentGlobalPalette.GetBackColor1(backStyle, PaletteState.Normal); }
+        protected override void OnCreateControl() { ApplyPalette(); base.OnCreateControl(); }
         void ISupportInitialize.BeginInit() { }
         void ISupportInitialize.EndInit() { }
     }
@@ -227,7 +219,8 @@ namespace ComponentFactory.Krypton.Toolkit
             Padding = new Padding((d & PaletteDrawBorders.Left) != 0 ? w : 0, (d & PaletteDrawBorders.Top) != 0 ? w : 0,
                                   (d & PaletteDrawBorders.Right) != 0 ? w : 0, (d & PaletteDrawBorders.Bottom) != 0 ? w : 0);
             BackColor = b.Color1.IsEmpty ? Color.DarkGray : b.Color1;
-            Panel.BackColor = StateCommon.Back.Color1.IsEmpty ? KryptonManager.CurrentGlobalPalette.GetBackColor1(backStyle, PaletteState.Normal) : StateCommon.Back.Color1;
+            Panel.PanelBackStyle = backStyle;
+            if (!StateCommon.Back.Color1.IsEmpty) Panel.BackColor = StateCommon.Back.Color1;
         }
         void ISupportInitialize.BeginInit() { }
         void ISupportInitialize.EndInit() { }
@@ -252,7 +245,6 @@ namespace ComponentFactory.Krypton.Toolkit
         {
             Panel = new KryptonGroupPanel { Dock = DockStyle.Fill };
             ValuesPrimary = new HeaderGroupValues(heading);
-            header.BackColor = KryptonManager.CurrentGlobalPalette.GetBackColor1(PaletteBackStyle.PanelAlternate, PaletteState.Normal);
             header.Controls.Add(heading);
             Controls.Add(Panel);
             Controls.Add(header);
@@ -264,6 +256,7 @@ namespace ComponentFactory.Krypton.Toolkit
         }
         public KryptonGroupPanel Panel { get; }
         public HeaderGroupValues ValuesPrimary { get; }
+        protected override void OnCreateControl() { header.BackColor = KryptonManager.CurrentGlobalPalette.GetBackColor1(PaletteBackStyle.PanelAlternate, PaletteState.Normal); base.OnCreateControl(); }
         public KryptonCollection<ButtonSpecHeaderGroup> ButtonSpecs { get; } = new KryptonCollection<ButtonSpecHeaderGroup>();
         void ISupportInitialize.BeginInit() { }
         void ISupportInitialize.EndInit() { }
@@ -308,7 +301,8 @@ namespace ComponentFactory.Krypton.Toolkit
         ButtonEnabled enabled = ButtonEnabled.Container;
         public event EventHandler Click;
 
-        public PaletteButtonSpecStyle Type { get; set; }
+        PaletteButtonSpecStyle type;
+        public PaletteButtonSpecStyle Type { get => type; set { type = value; if (shown != null) shown.Text = Caption(); } }
         public PaletteButtonStyle Style { get; set; }
         public string UniqueName { get; set; }
         public string Text { get; set; } = "";
@@ -330,10 +324,23 @@ namespace ComponentFactory.Krypton.Toolkit
 
         internal Button CreateButton()
         {
-            shown = new Button { AutoSize = true, Text = Image == null ? Text : "", Image = Image, Visible = visible, Enabled = enabled != ButtonEnabled.False, FlatStyle = FlatStyle.Flat };
+            shown = new Button { AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Text = Caption(), Image = Image, Visible = visible, Enabled = enabled != ButtonEnabled.False, FlatStyle = FlatStyle.Flat };
             shown.FlatAppearance.BorderSize = 0;
             shown.Click += (s, e) => PerformClick();
             return shown;
+        }
+
+        string Caption()
+        {
+            if (Image != null) return "";
+            switch (type)
+            {
+                case PaletteButtonSpecStyle.FormMin: case PaletteButtonSpecStyle.PendantMin: return "_";
+                case PaletteButtonSpecStyle.FormMax: return "\u25A1";
+                case PaletteButtonSpecStyle.FormClose: case PaletteButtonSpecStyle.PendantClose: case PaletteButtonSpecStyle.Close: return "\u00D7";
+                case PaletteButtonSpecStyle.Context: return "\u25BE";
+                default: return Text;
+            }
         }
     }
 

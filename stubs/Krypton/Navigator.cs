@@ -48,6 +48,7 @@ namespace ComponentFactory.Krypton.Navigator
         public NavigatorPanel Panel { get; }
         public NavigatorMode NavigatorMode { get; set; }
         public TabPageCollection Pages => TabPages;
+        protected override void OnCreateControl() { Panel.PanelBackStyle = Panel.PanelBackStyle; base.OnCreateControl(); }
         void ISupportInitialize.BeginInit() { }
         void ISupportInitialize.EndInit() { }
     }

@@ -4,6 +4,7 @@
 // FlowLayoutPanel...), so property changes show at once and a click raises the item's Click with
 // the item as sender. Written from how the program calls it.
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -77,7 +78,9 @@ namespace ComponentFactory.Krypton.Ribbon
 
     public class KryptonRibbon : Control, ISupportInitialize
     {
-        readonly FlowLayoutPanel header = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 28, WrapContents = false, Padding = new Padding(0) };
+        readonly Panel strip = new Panel { Dock = DockStyle.Top, Height = 28 };
+        readonly FlowLayoutPanel header = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false, Padding = new Padding(0) };
+        readonly FlowLayoutPanel formSpecs = new FlowLayoutPanel { Dock = DockStyle.Right, AutoSize = true, WrapContents = false };
         readonly Panel body = new Panel { Dock = DockStyle.Fill };
         readonly Button appButton = new Button { AutoSize = true, Height = 24, FlatStyle = FlatStyle.Flat, ImageAlign = ContentAlignment.MiddleLeft, TextImageRelation = TextImageRelation.ImageBeforeText, Margin = new Padding(2, 2, 6, 0) };
         KryptonRibbonTab selected;
@@ -86,11 +89,12 @@ namespace ComponentFactory.Krypton.Ribbon
         {
             Dock = DockStyle.Top;
             Height = 130;
-            BackColor = KryptonManager.CurrentGlobalPalette.GetBackColor1(PaletteBackStyle.ControlRibbon, PaletteState.Normal);
             RibbonAppButton = new RibbonAppButton(this);
             appButton.Click += (s, e) => ShowAppMenu();
+            strip.Controls.Add(header);
+            strip.Controls.Add(formSpecs);
             Controls.Add(body);
-            Controls.Add(header);
+            Controls.Add(strip);
             RibbonTabs.Changed = UpdateTabs;
             UpdateAppButton();
         }
@@ -114,17 +118,14 @@ namespace ComponentFactory.Krypton.Ribbon
                 if (value != null && (!RibbonTabs.Contains(value) || !value.Visible)) return;
                 if (selected == value) return;
                 selected = value;
-                body.SuspendLayout();
-                body.Controls.Clear();
-                if (value != null) body.Controls.Add(value.Body);
-                body.ResumeLayout();
+                KryptonRibbonGroupItem.Sync(body, value == null ? new Control[0] : new Control[] { value.Body });
                 foreach (KryptonRibbonTab tab in RibbonTabs) tab.Header.FlatAppearance.BorderSize = tab == value ? 1 : 0;
                 SelectedTabChanged?.Invoke(this, EventArgs.Empty);
             }
         }
 
         /// <summary>Opens the application menu under the application button.</summary>
-        public void ShowAppMenu() => RibbonAppButton.CreateMenu().Show(appButton, new Point(0, appButton.Height));
+        internal void ShowAppMenu() => RibbonAppButton.CreateMenu().Show(appButton, new Point(0, appButton.Height));
 
         internal void UpdateAppButton()
         {
@@ -137,24 +138,37 @@ namespace ComponentFactory.Krypton.Ribbon
         /// <summary>Shows the header buttons of the visible tabs and keeps a visible tab selected.</summary>
         internal void UpdateTabs()
         {
-            header.SuspendLayout();
-            header.Controls.Clear();
-            header.Controls.Add(appButton);
+            List<Control> shown = new List<Control> { appButton };
             foreach (KryptonRibbonTab tab in RibbonTabs)
             {
                 tab.Owner = this;
                 tab.Header.Visible = tab.Visible;
-                header.Controls.Add(tab.Header);
+                shown.Add(tab.Header);
             }
-            header.ResumeLayout();
+            KryptonRibbonGroupItem.Sync(header, shown);
             if (selected == null || !selected.Visible || !RibbonTabs.Contains(selected))
             {
                 KryptonRibbonTab first = null;
                 foreach (KryptonRibbonTab tab in RibbonTabs) if (tab.Visible) { first = tab; break; }
                 selected = null;
-                body.Controls.Clear();
+                KryptonRibbonGroupItem.Sync(body, new Control[0]);
                 SelectedTab = first;
             }
+        }
+
+        /// <summary>The Krypton form shows its button specs in the caption; here they sit at the right of the tab strip.</summary>
+        protected override void OnCreateControl()
+        {
+            BackColor = KryptonManager.CurrentGlobalPalette.GetBackColor1(PaletteBackStyle.ControlRibbon, PaletteState.Normal);
+            base.OnCreateControl();
+        }
+
+        protected override void OnParentChanged(EventArgs e)
+        {
+            base.OnParentChanged(e);
+            formSpecs.Controls.Clear();
+            if (Parent is KryptonForm form)
+                foreach (ButtonSpecAny spec in form.ButtonSpecs) formSpecs.Controls.Add(spec.CreateButton());
         }
 
         void ISupportInitialize.BeginInit() { }
@@ -165,21 +179,15 @@ namespace ComponentFactory.Krypton.Ribbon
     {
         bool visible = true;
         internal KryptonRibbon Owner;
-        internal readonly Button Header = new Button { AutoSize = true, Height = 24, FlatStyle = FlatStyle.Flat, Margin = new Padding(2, 2, 2, 0) };
-        internal readonly FlowLayoutPanel Body = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false, AutoScroll = true };
+        internal readonly Button Header = new Button { AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Height = 24, FlatStyle = FlatStyle.Flat, Margin = new Padding(2, 2, 2, 0) };
+        internal readonly FlowLayoutPanel Body = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false };
         public event PropertyChangedEventHandler PropertyChanged;
 
         public KryptonRibbonTab()
         {
             Header.FlatAppearance.BorderSize = 0;
             Header.Click += (s, e) => { if (Owner != null) Owner.SelectedTab = this; };
-            Groups.Changed = () =>
-            {
-                Body.SuspendLayout();
-                Body.Controls.Clear();
-                foreach (KryptonRibbonGroup g in Groups) Body.Controls.Add(g.View);
-                Body.ResumeLayout();
-            };
+            Groups.Changed = () => KryptonRibbonGroupItem.Sync(Body, Groups.ConvertAll(g => (Control)g.View));
         }
 
         public KryptonCollection<KryptonRibbonGroup> Groups { get; } = new KryptonCollection<KryptonRibbonGroup>();
@@ -210,7 +218,7 @@ namespace ComponentFactory.Krypton.Ribbon
         {
             View.Controls.Add(itemsPanel);
             View.Controls.Add(caption);
-            Items.Changed = () => KryptonRibbonGroupItem.Fill(itemsPanel, Items);
+            Items.Changed = () => KryptonRibbonGroupItem.Sync(itemsPanel, Items.ConvertAll(i => i.View));
         }
 
         public KryptonCollection<KryptonRibbonGroupContainer> Items { get; } = new KryptonCollection<KryptonRibbonGroupContainer>();
@@ -232,11 +240,17 @@ namespace ComponentFactory.Krypton.Ribbon
         public virtual bool Visible { get => visible; set { visible = value; View.Visible = value; } }
         internal virtual void SetSize(GroupItemSize size) { }
 
-        internal static void Fill<T>(Control host, KryptonCollection<T> items) where T : KryptonRibbonGroupItem
+        /// <summary>Makes host show exactly these controls in this order, moving only what changed.</summary>
+        internal static void Sync(Control host, IList<Control> want)
         {
             host.SuspendLayout();
-            host.Controls.Clear();
-            foreach (T item in items) host.Controls.Add(item.View);
+            for (int i = host.Controls.Count - 1; i >= 0; i--)
+                if (!want.Contains(host.Controls[i])) host.Controls.RemoveAt(i);
+            for (int i = 0; i < want.Count; i++)
+            {
+                if (want[i].Parent != host) host.Controls.Add(want[i]);
+                host.Controls.SetChildIndex(want[i], i);
+            }
             host.ResumeLayout();
         }
     }
@@ -259,7 +273,7 @@ namespace ComponentFactory.Krypton.Ribbon
         {
             view.FlowDirection = max == GroupItemSize.Large ? FlowDirection.LeftToRight : FlowDirection.TopDown;
             foreach (KryptonRibbonGroupItem item in Items) item.SetSize(max);
-            Fill(view, Items);
+            Sync(view, Items.ConvertAll(i => i.View));
         }
     }
 
@@ -267,25 +281,22 @@ namespace ComponentFactory.Krypton.Ribbon
     public class KryptonRibbonGroupLines : KryptonRibbonGroupContainer
     {
         readonly FlowLayoutPanel view = new FlowLayoutPanel { WrapContents = false, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Margin = new Padding(0) };
+        readonly List<Control> columns = new List<Control>();
 
         public KryptonRibbonGroupLines()
         {
             Items.Changed = () =>
             {
-                view.SuspendLayout();
-                view.Controls.Clear();
-                FlowLayoutPanel column = null;
-                for (int i = 0; i < Items.Count; i++)
+                int count = (Items.Count + 2) / 3;
+                while (columns.Count < count)
+                    columns.Add(new FlowLayoutPanel { FlowDirection = FlowDirection.TopDown, WrapContents = false, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Margin = new Padding(0) });
+                for (int c = 0; c < count; c++)
                 {
-                    if (i % 3 == 0)
-                    {
-                        column = new FlowLayoutPanel { FlowDirection = FlowDirection.TopDown, WrapContents = false, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Margin = new Padding(0) };
-                        view.Controls.Add(column);
-                    }
-                    Items[i].SetSize(GroupItemSize.Medium);
-                    column.Controls.Add(Items[i].View);
+                    List<Control> lines = new List<Control>();
+                    for (int i = c * 3; i < Items.Count && i < c * 3 + 3; i++) { Items[i].SetSize(GroupItemSize.Medium); lines.Add(Items[i].View); }
+                    Sync(columns[c], lines);
                 }
-                view.ResumeLayout();
+                Sync(view, columns.GetRange(0, count));
             };
         }
         internal override Control View => view;
@@ -300,7 +311,7 @@ namespace ComponentFactory.Krypton.Ribbon
         readonly FlowLayoutPanel view = new FlowLayoutPanel { WrapContents = false, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Margin = new Padding(0) };
         public KryptonRibbonGroupCluster()
         {
-            Items.Changed = () => { foreach (KryptonRibbonGroupItem item in Items) item.SetSize(GroupItemSize.Small); Fill(view, Items); };
+            Items.Changed = () => { foreach (KryptonRibbonGroupItem item in Items) item.SetSize(GroupItemSize.Small); Sync(view, Items.ConvertAll(i => i.View)); };
         }
         internal override Control View => view;
         public KryptonCollection<KryptonRibbonGroupItem> Items { get; } = new KryptonCollection<KryptonRibbonGroupItem>();
@@ -449,7 +460,8 @@ namespace ComponentFactory.Krypton.Ribbon
     /// <summary>Hosts any control inside a group.</summary>
     public class KryptonRibbonGroupCustomControl : KryptonRibbonGroupItem
     {
-        readonly Panel view = new Panel { AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Margin = new Padding(1) };
+        // A flow panel places the hosted control itself, so its designer Location does not matter.
+        readonly FlowLayoutPanel view = new FlowLayoutPanel { AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Margin = new Padding(1) };
         Control control;
         internal override Control View => view;
         public Control CustomControl
