@@ -43,7 +43,7 @@ namespace Reader5.Tests
             Assert.Equal("default", second.GetValue(key + "x", "default"));
             Assert.Equal("/tmp/a.client", second.GetLastOpenFile()[0]);
             Assert.Equal("/tmp/b.client", second.GetLastOpenFile()[1]);
-            Assert.Equal(1, second.GetLastOpenFile().FindAll(f => f == "/tmp/a.client").Count);
+            Assert.Single(second.GetLastOpenFile().FindAll(f => f == "/tmp/a.client"));
         }
     }
 }

@@ -21,7 +21,7 @@ namespace Reader5.PrzegladanieDanych
             this.contextItemUncheckedAll = new ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem();
             this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
             this.dataGridViewTests = new ComponentFactory.Krypton.Toolkit.KryptonDataGridView();
-            this.tableLayoutPanel2 = new BraroRa.Controls.DoubleBufferedTableLayoutPanel();
+            this.tableLayoutPanel2 = new DoubleBufferedTableLayoutPanel();
             this.buttonImages = new ComponentFactory.Krypton.Toolkit.KryptonButton();
             this.kryptonGroup1.Panel.SuspendLayout();
             this.kryptonGroup1.SuspendLayout();
