@@ -52,7 +52,10 @@ namespace Reader5.Tests
                 {
                     if (known.Contains(f) || !f.Visible || !f.Modal) continue;
                     known.Add(f);
-                    seen.Add(f.Text + "|" + string.Join("|", AllTexts(f)));
+                    // A message box paints its text, so its string fields are read as well.
+                    IEnumerable<string> fields = f.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Where(x => x.FieldType == typeof(string)).Select(x => (string)x.GetValue(f));
+                    seen.Add(f.Text + "|" + string.Join("|", AllTexts(f).Concat(fields)));
                     if (answer != null) answer(f); else f.Close();
                 }
             };
