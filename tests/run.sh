@@ -3,6 +3,7 @@
 # display), prints "N passed, N failed" last and exits non-zero when a test fails.
 set -e
 cd "$(dirname "$0")/.."
+dotnet build examples/ExampleHost/ExampleHost.csproj -c Release -v q -nologo
 dotnet build tests/Reader5.Tests.csproj -c Release -v q -nologo
 out=tests/bin/Release/net48
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)

@@ -639,7 +639,7 @@ namespace Reader5.OdczytZMiernika
             // 
             // Group_Printer_Label
             // 
-            this.Group_Printer_Label.Location = new System.Drawing.Point(370, 10);
+            this.Group_Printer_Label.Location = new System.Drawing.Point(360, 10);
             this.Group_Printer_Label.Name = "Group_Printer_Label";
             // 
             // Group_Printer_Label.Panel
@@ -650,7 +650,7 @@ namespace Reader5.OdczytZMiernika
             this.Group_Printer_Label.Panel.Controls.Add(this.Printer_CompanyName2);
             this.Group_Printer_Label.Panel.Controls.Add(this.Printer_Telefon_Text);
             this.Group_Printer_Label.Panel.Controls.Add(this.Printer_Telefon);
-            this.Group_Printer_Label.Size = new System.Drawing.Size(370, 140);
+            this.Group_Printer_Label.Size = new System.Drawing.Size(360, 140);
             this.Group_Printer_Label.TabIndex = 5;
             this.Group_Printer_Label.Values.Heading = "Printout header";
             // 
@@ -664,7 +664,7 @@ namespace Reader5.OdczytZMiernika
             // 
             // Printer_CompanyName1
             // 
-            this.Printer_CompanyName1.Location = new System.Drawing.Point(170, 12);
+            this.Printer_CompanyName1.Location = new System.Drawing.Point(160, 12);
             this.Printer_CompanyName1.MaxLength = 32;
             this.Printer_CompanyName1.Name = "Printer_CompanyName1";
             this.Printer_CompanyName1.Size = new System.Drawing.Size(180, 20);
@@ -680,7 +680,7 @@ namespace Reader5.OdczytZMiernika
             // 
             // Printer_CompanyName2
             // 
-            this.Printer_CompanyName2.Location = new System.Drawing.Point(170, 44);
+            this.Printer_CompanyName2.Location = new System.Drawing.Point(160, 44);
             this.Printer_CompanyName2.MaxLength = 32;
             this.Printer_CompanyName2.Name = "Printer_CompanyName2";
             this.Printer_CompanyName2.Size = new System.Drawing.Size(180, 20);
@@ -696,7 +696,7 @@ namespace Reader5.OdczytZMiernika
             // 
             // Printer_Telefon
             // 
-            this.Printer_Telefon.Location = new System.Drawing.Point(170, 76);
+            this.Printer_Telefon.Location = new System.Drawing.Point(160, 76);
             this.Printer_Telefon.MaxLength = 32;
             this.Printer_Telefon.Name = "Printer_Telefon";
             this.Printer_Telefon.Size = new System.Drawing.Size(180, 20);
@@ -704,14 +704,14 @@ namespace Reader5.OdczytZMiernika
             // 
             // printerLangGroup
             // 
-            this.printerLangGroup.Location = new System.Drawing.Point(370, 160);
+            this.printerLangGroup.Location = new System.Drawing.Point(360, 160);
             this.printerLangGroup.Name = "printerLangGroup";
             // 
             // printerLangGroup.Panel
             // 
             this.printerLangGroup.Panel.Controls.Add(this.printerPL);
             this.printerLangGroup.Panel.Controls.Add(this.printerEN);
-            this.printerLangGroup.Size = new System.Drawing.Size(370, 90);
+            this.printerLangGroup.Size = new System.Drawing.Size(360, 90);
             this.printerLangGroup.TabIndex = 6;
             this.printerLangGroup.Values.Heading = "Printout language";
             // 
@@ -821,7 +821,6 @@ namespace Reader5.OdczytZMiernika
             this.Manual_RPE_Limit.Name = "Manual_RPE_Limit";
             this.Manual_RPE_Limit.Size = new System.Drawing.Size(100, 22);
             this.Manual_RPE_Limit.TabIndex = 1;
-            this.Manual_RPE_Limit.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Manual_RPE_Limit_Jednostka
             // 
@@ -850,7 +849,6 @@ namespace Reader5.OdczytZMiernika
             this.Manual_Time_RPE.Name = "Manual_Time_RPE";
             this.Manual_Time_RPE.Size = new System.Drawing.Size(100, 22);
             this.Manual_Time_RPE.TabIndex = 4;
-            this.Manual_Time_RPE.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Manual_RPE_Time_Jednostka
             // 
@@ -944,7 +942,6 @@ namespace Reader5.OdczytZMiernika
             this.Manual_Riso_Limit.Name = "Manual_Riso_Limit";
             this.Manual_Riso_Limit.Size = new System.Drawing.Size(100, 22);
             this.Manual_Riso_Limit.TabIndex = 4;
-            this.Manual_Riso_Limit.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Manual_Riso_Limit_Jednostka
             // 
@@ -973,7 +970,6 @@ namespace Reader5.OdczytZMiernika
             this.Manual_Riso_Time.Name = "Manual_Riso_Time";
             this.Manual_Riso_Time.Size = new System.Drawing.Size(100, 22);
             this.Manual_Riso_Time.TabIndex = 7;
-            this.Manual_Riso_Time.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Manual_Rpiso_Time_Jednostka
             // 
@@ -1084,7 +1080,6 @@ namespace Reader5.OdczytZMiernika
             this.Manual_Riso_LimitLnPe.Name = "Manual_Riso_LimitLnPe";
             this.Manual_Riso_LimitLnPe.Size = new System.Drawing.Size(100, 22);
             this.Manual_Riso_LimitLnPe.TabIndex = 4;
-            this.Manual_Riso_LimitLnPe.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Manual_Riso_LimitLnPe_Jednostka
             // 
@@ -1122,7 +1117,6 @@ namespace Reader5.OdczytZMiernika
             this.Manual_Riso_TimeLnPe.Name = "Manual_Riso_TimeLnPe";
             this.Manual_Riso_TimeLnPe.Size = new System.Drawing.Size(100, 22);
             this.Manual_Riso_TimeLnPe.TabIndex = 8;
-            this.Manual_Riso_TimeLnPe.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Manual_Riso_TimeLnPe_Jednostka
             // 
@@ -1166,7 +1160,6 @@ namespace Reader5.OdczytZMiernika
             this.Manual_Riso_LimitLnS.Name = "Manual_Riso_LimitLnS";
             this.Manual_Riso_LimitLnS.Size = new System.Drawing.Size(100, 22);
             this.Manual_Riso_LimitLnS.TabIndex = 12;
-            this.Manual_Riso_LimitLnS.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Manual_Riso_LimitLnS_Jednostka
             // 
@@ -1204,7 +1197,6 @@ namespace Reader5.OdczytZMiernika
             this.Manual_Riso_TimeLnS.Name = "Manual_Riso_TimeLnS";
             this.Manual_Riso_TimeLnS.Size = new System.Drawing.Size(100, 22);
             this.Manual_Riso_TimeLnS.TabIndex = 16;
-            this.Manual_Riso_TimeLnS.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Manual_Riso_TimeLnS_Jednostka
             // 
@@ -1248,7 +1240,6 @@ namespace Reader5.OdczytZMiernika
             this.Manual_Riso_LimitPeS.Name = "Manual_Riso_LimitPeS";
             this.Manual_Riso_LimitPeS.Size = new System.Drawing.Size(100, 22);
             this.Manual_Riso_LimitPeS.TabIndex = 20;
-            this.Manual_Riso_LimitPeS.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Manual_Riso_LimitPeS_Jednostka
             // 
@@ -1286,7 +1277,6 @@ namespace Reader5.OdczytZMiernika
             this.Manual_Riso_TimePeS.Name = "Manual_Riso_TimePeS";
             this.Manual_Riso_TimePeS.Size = new System.Drawing.Size(100, 22);
             this.Manual_Riso_TimePeS.TabIndex = 24;
-            this.Manual_Riso_TimePeS.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Manual_Riso_TimePeS_Text_Jednostka
             // 
@@ -1341,7 +1331,6 @@ namespace Reader5.OdczytZMiernika
             this.Manual_ISUB_Limit.Name = "Manual_ISUB_Limit";
             this.Manual_ISUB_Limit.Size = new System.Drawing.Size(100, 22);
             this.Manual_ISUB_Limit.TabIndex = 0;
-            this.Manual_ISUB_Limit.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Manual_ISUB_Limit_Jednostka
             // 
@@ -1370,7 +1359,6 @@ namespace Reader5.OdczytZMiernika
             this.Manual_ISUB_Time.Name = "Manual_ISUB_Time";
             this.Manual_ISUB_Time.Size = new System.Drawing.Size(100, 22);
             this.Manual_ISUB_Time.TabIndex = 3;
-            this.Manual_ISUB_Time.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Manual_ISUB_Time_Jednostka
             // 
@@ -1425,7 +1413,6 @@ namespace Reader5.OdczytZMiernika
             this.Manual_IPE_Limit.Name = "Manual_IPE_Limit";
             this.Manual_IPE_Limit.Size = new System.Drawing.Size(100, 22);
             this.Manual_IPE_Limit.TabIndex = 0;
-            this.Manual_IPE_Limit.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Manual_IPE_Limit_Jednostka
             // 
@@ -1454,7 +1441,6 @@ namespace Reader5.OdczytZMiernika
             this.Manual_IPE_Time.Name = "Manual_IPE_Time";
             this.Manual_IPE_Time.Size = new System.Drawing.Size(100, 22);
             this.Manual_IPE_Time.TabIndex = 3;
-            this.Manual_IPE_Time.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Manual_IPE_Time_Jednostka
             // 
@@ -1509,7 +1495,6 @@ namespace Reader5.OdczytZMiernika
             this.Manual_IDELTA_Limit.Name = "Manual_IDELTA_Limit";
             this.Manual_IDELTA_Limit.Size = new System.Drawing.Size(100, 22);
             this.Manual_IDELTA_Limit.TabIndex = 0;
-            this.Manual_IDELTA_Limit.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Manual_IDELTA_Limit_Jednostka
             // 
@@ -1538,7 +1523,6 @@ namespace Reader5.OdczytZMiernika
             this.Manual_IDELTA_Time.Name = "Manual_IDELTA_Time";
             this.Manual_IDELTA_Time.Size = new System.Drawing.Size(100, 22);
             this.Manual_IDELTA_Time.TabIndex = 3;
-            this.Manual_IDELTA_Time.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Manual_IDELTA_Time_Jednostka
             // 
@@ -1593,7 +1577,6 @@ namespace Reader5.OdczytZMiernika
             this.Manual_IT_Limit.Name = "Manual_IT_Limit";
             this.Manual_IT_Limit.Size = new System.Drawing.Size(100, 22);
             this.Manual_IT_Limit.TabIndex = 0;
-            this.Manual_IT_Limit.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Manual_IT_Limit_Text_Jednostka
             // 
@@ -1622,7 +1605,6 @@ namespace Reader5.OdczytZMiernika
             this.Manual_IT_Time.Name = "Manual_IT_Time";
             this.Manual_IT_Time.Size = new System.Drawing.Size(100, 22);
             this.Manual_IT_Time.TabIndex = 3;
-            this.Manual_IT_Time.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Manual_IT_Time_Jednostka
             // 
@@ -1676,7 +1658,6 @@ namespace Reader5.OdczytZMiernika
             this.Manual_IL_Limit.Name = "Manual_IL_Limit";
             this.Manual_IL_Limit.Size = new System.Drawing.Size(100, 22);
             this.Manual_IL_Limit.TabIndex = 0;
-            this.Manual_IL_Limit.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Manual_IL_Limit_Jednostka
             // 
@@ -1705,7 +1686,6 @@ namespace Reader5.OdczytZMiernika
             this.Manual_IL_Time.Name = "Manual_IL_Time";
             this.Manual_IL_Time.Size = new System.Drawing.Size(100, 22);
             this.Manual_IL_Time.TabIndex = 3;
-            this.Manual_IL_Time.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Manual_IL_Time_Jednostka
             // 
@@ -1751,7 +1731,6 @@ namespace Reader5.OdczytZMiernika
             this.Manual_IP_Limit.Name = "Manual_IP_Limit";
             this.Manual_IP_Limit.Size = new System.Drawing.Size(100, 22);
             this.Manual_IP_Limit.TabIndex = 0;
-            this.Manual_IP_Limit.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Manual_IP_Limit_Jednostka
             // 
@@ -1780,7 +1759,6 @@ namespace Reader5.OdczytZMiernika
             this.Manual_IP_Time.Name = "Manual_IP_Time";
             this.Manual_IP_Time.Size = new System.Drawing.Size(100, 22);
             this.Manual_IP_Time.TabIndex = 3;
-            this.Manual_IP_Time.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Manual_IP_Time_Jednostka
             // 
@@ -1826,7 +1804,6 @@ namespace Reader5.OdczytZMiernika
             this.Manual_UR_Limit.Name = "Manual_UR_Limit";
             this.Manual_UR_Limit.Size = new System.Drawing.Size(100, 22);
             this.Manual_UR_Limit.TabIndex = 0;
-            this.Manual_UR_Limit.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Manual_UR_Limit_Jednostka
             // 
@@ -1863,7 +1840,6 @@ namespace Reader5.OdczytZMiernika
             this.Manual_UP_Limit.Name = "Manual_UP_Limit";
             this.Manual_UP_Limit.Size = new System.Drawing.Size(100, 22);
             this.Manual_UP_Limit.TabIndex = 0;
-            this.Manual_UP_Limit.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Manual_UP_Limit_Jednostka
             // 
@@ -1909,7 +1885,6 @@ namespace Reader5.OdczytZMiernika
             this.Manual_POWER_Time.Name = "Manual_POWER_Time";
             this.Manual_POWER_Time.Size = new System.Drawing.Size(100, 22);
             this.Manual_POWER_Time.TabIndex = 1;
-            this.Manual_POWER_Time.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Manual_POWER_Time_Jednostka
             // 
@@ -1968,7 +1943,6 @@ namespace Reader5.OdczytZMiernika
             this.Manual_IEC_Limit1.Name = "Manual_IEC_Limit1";
             this.Manual_IEC_Limit1.Size = new System.Drawing.Size(100, 22);
             this.Manual_IEC_Limit1.TabIndex = 0;
-            this.Manual_IEC_Limit1.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Manual_IEC_Limit1_Jednostka
             // 
@@ -1997,7 +1971,6 @@ namespace Reader5.OdczytZMiernika
             this.Manual_IEC_Time1.Name = "Manual_IEC_Time1";
             this.Manual_IEC_Time1.Size = new System.Drawing.Size(100, 22);
             this.Manual_IEC_Time1.TabIndex = 3;
-            this.Manual_IEC_Time1.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Manual_IEC_Time1_Jednostka
             // 
@@ -2024,7 +1997,6 @@ namespace Reader5.OdczytZMiernika
             this.Manual_IEC_Limit2.Name = "Manual_IEC_Limit2";
             this.Manual_IEC_Limit2.Size = new System.Drawing.Size(100, 22);
             this.Manual_IEC_Limit2.TabIndex = 5;
-            this.Manual_IEC_Limit2.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Manual_IEC_Limit2_Jednostka
             // 
@@ -2053,7 +2025,6 @@ namespace Reader5.OdczytZMiernika
             this.Manual_IEC_Time2.Name = "Manual_IEC_Time2";
             this.Manual_IEC_Time2.Size = new System.Drawing.Size(100, 22);
             this.Manual_IEC_Time2.TabIndex = 8;
-            this.Manual_IEC_Time2.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Manual_IEC_Time2_Jednostka
             // 
@@ -2212,7 +2183,6 @@ namespace Reader5.OdczytZMiernika
             this.Auto_RPE_Limit.Name = "Auto_RPE_Limit";
             this.Auto_RPE_Limit.Size = new System.Drawing.Size(100, 22);
             this.Auto_RPE_Limit.TabIndex = 4;
-            this.Auto_RPE_Limit.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Auto_RPE_Limit_Jednosktka
             // 
@@ -2242,7 +2212,6 @@ namespace Reader5.OdczytZMiernika
             this.Auto_RPE_Time.Name = "Auto_RPE_Time";
             this.Auto_RPE_Time.Size = new System.Drawing.Size(100, 22);
             this.Auto_RPE_Time.TabIndex = 7;
-            this.Auto_RPE_Time.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Auto_RPE_Time_Jednostka
             // 
@@ -2338,7 +2307,6 @@ namespace Reader5.OdczytZMiernika
             this.Auto_RISO_Limit.Name = "Auto_RISO_Limit";
             this.Auto_RISO_Limit.Size = new System.Drawing.Size(100, 22);
             this.Auto_RISO_Limit.TabIndex = 5;
-            this.Auto_RISO_Limit.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Auto_RISO_Limit_Jednostka
             // 
@@ -2368,7 +2336,6 @@ namespace Reader5.OdczytZMiernika
             this.Auto_RISO_Time.Name = "Auto_RISO_Time";
             this.Auto_RISO_Time.Size = new System.Drawing.Size(100, 22);
             this.Auto_RISO_Time.TabIndex = 8;
-            this.Auto_RISO_Time.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Auto_RISO_Time_Jednostka
             // 
@@ -2476,7 +2443,6 @@ namespace Reader5.OdczytZMiernika
             this.Auto_RISO3x_LimitLnPe.Name = "Auto_RISO3x_LimitLnPe";
             this.Auto_RISO3x_LimitLnPe.Size = new System.Drawing.Size(100, 22);
             this.Auto_RISO3x_LimitLnPe.TabIndex = 5;
-            this.Auto_RISO3x_LimitLnPe.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Auto_RISO3x_LimitLnPe_Jednostka
             // 
@@ -2506,7 +2472,6 @@ namespace Reader5.OdczytZMiernika
             this.Auto_RISO3x_TimeLnPe.Name = "Auto_RISO3x_TimeLnPe";
             this.Auto_RISO3x_TimeLnPe.Size = new System.Drawing.Size(100, 22);
             this.Auto_RISO3x_TimeLnPe.TabIndex = 8;
-            this.Auto_RISO3x_TimeLnPe.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Auto_RISO3x_TimeLnPe_Jednostka
             // 
@@ -2542,7 +2507,6 @@ namespace Reader5.OdczytZMiernika
             this.Auto_RISO3x_LimitLnS.Name = "Auto_RISO3x_LimitLnS";
             this.Auto_RISO3x_LimitLnS.Size = new System.Drawing.Size(100, 22);
             this.Auto_RISO3x_LimitLnS.TabIndex = 11;
-            this.Auto_RISO3x_LimitLnS.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Auto_RISO3x_LimitLnS_Jednostka
             // 
@@ -2572,7 +2536,6 @@ namespace Reader5.OdczytZMiernika
             this.Auto_RISO3x_TimeLnS.Name = "Auto_RISO3x_TimeLnS";
             this.Auto_RISO3x_TimeLnS.Size = new System.Drawing.Size(100, 22);
             this.Auto_RISO3x_TimeLnS.TabIndex = 14;
-            this.Auto_RISO3x_TimeLnS.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Auto_RISO3x_TimeLnS_Jednostka
             // 
@@ -2608,7 +2571,6 @@ namespace Reader5.OdczytZMiernika
             this.Auto_RISO3x_LimitPeS.Name = "Auto_RISO3x_LimitPeS";
             this.Auto_RISO3x_LimitPeS.Size = new System.Drawing.Size(100, 22);
             this.Auto_RISO3x_LimitPeS.TabIndex = 17;
-            this.Auto_RISO3x_LimitPeS.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Auto_RISO3x_LimitPeS_Jednostka
             // 
@@ -2638,7 +2600,6 @@ namespace Reader5.OdczytZMiernika
             this.Auto_RISO3x_TimePeS.Name = "Auto_RISO3x_TimePeS";
             this.Auto_RISO3x_TimePeS.Size = new System.Drawing.Size(100, 22);
             this.Auto_RISO3x_TimePeS.TabIndex = 20;
-            this.Auto_RISO3x_TimePeS.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Auto_RISO3x_TimePeS_Jednostka
             // 
@@ -2703,7 +2664,6 @@ namespace Reader5.OdczytZMiernika
             this.Auto_ISUB_Limit.Name = "Auto_ISUB_Limit";
             this.Auto_ISUB_Limit.Size = new System.Drawing.Size(100, 22);
             this.Auto_ISUB_Limit.TabIndex = 2;
-            this.Auto_ISUB_Limit.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Auto_ISUB_Limit_Jednostka
             // 
@@ -2733,7 +2693,6 @@ namespace Reader5.OdczytZMiernika
             this.Auto_ISUB_Time.Name = "Auto_ISUB_Time";
             this.Auto_ISUB_Time.Size = new System.Drawing.Size(100, 22);
             this.Auto_ISUB_Time.TabIndex = 5;
-            this.Auto_ISUB_Time.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Auto_ISUB_Time_Jednostka
             // 
@@ -2798,7 +2757,6 @@ namespace Reader5.OdczytZMiernika
             this.Auto_IPE_Limit.Name = "Auto_IPE_Limit";
             this.Auto_IPE_Limit.Size = new System.Drawing.Size(100, 22);
             this.Auto_IPE_Limit.TabIndex = 2;
-            this.Auto_IPE_Limit.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Auto_IPE_Limit_Jednostka
             // 
@@ -2828,7 +2786,6 @@ namespace Reader5.OdczytZMiernika
             this.Auto_IPE_Time.Name = "Auto_IPE_Time";
             this.Auto_IPE_Time.Size = new System.Drawing.Size(100, 22);
             this.Auto_IPE_Time.TabIndex = 5;
-            this.Auto_IPE_Time.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Auto_IPE_Time_Jednostka
             // 
@@ -2893,7 +2850,6 @@ namespace Reader5.OdczytZMiernika
             this.Auto_IDELTA_Limit.Name = "Auto_IDELTA_Limit";
             this.Auto_IDELTA_Limit.Size = new System.Drawing.Size(100, 22);
             this.Auto_IDELTA_Limit.TabIndex = 2;
-            this.Auto_IDELTA_Limit.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Auto_IDELTA_Limit_Jednostka
             // 
@@ -2923,7 +2879,6 @@ namespace Reader5.OdczytZMiernika
             this.Auto_IDELTA_Time.Name = "Auto_IDELTA_Time";
             this.Auto_IDELTA_Time.Size = new System.Drawing.Size(100, 22);
             this.Auto_IDELTA_Time.TabIndex = 5;
-            this.Auto_IDELTA_Time.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Auto_IDELTA_Time_Jednostka
             // 
@@ -2988,7 +2943,6 @@ namespace Reader5.OdczytZMiernika
             this.Auto_IT_Limit.Name = "Auto_IT_Limit";
             this.Auto_IT_Limit.Size = new System.Drawing.Size(100, 22);
             this.Auto_IT_Limit.TabIndex = 2;
-            this.Auto_IT_Limit.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Auto_IT_Limit_Jednostka
             // 
@@ -3018,7 +2972,6 @@ namespace Reader5.OdczytZMiernika
             this.Auto_IT_Time.Name = "Auto_IT_Time";
             this.Auto_IT_Time.Size = new System.Drawing.Size(100, 22);
             this.Auto_IT_Time.TabIndex = 5;
-            this.Auto_IT_Time.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Auto_IT_Time_Jednostka
             // 
@@ -3083,7 +3036,6 @@ namespace Reader5.OdczytZMiernika
             this.Auto_IL_Limit.Name = "Auto_IL_Limit";
             this.Auto_IL_Limit.Size = new System.Drawing.Size(100, 22);
             this.Auto_IL_Limit.TabIndex = 2;
-            this.Auto_IL_Limit.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Auto_IL_Limit_Jednostka
             // 
@@ -3113,7 +3065,6 @@ namespace Reader5.OdczytZMiernika
             this.Auto_IL_Time.Name = "Auto_IL_Time";
             this.Auto_IL_Time.Size = new System.Drawing.Size(100, 22);
             this.Auto_IL_Time.TabIndex = 5;
-            this.Auto_IL_Time.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Auto_IL_Time_Jednostka
             // 
@@ -3178,7 +3129,6 @@ namespace Reader5.OdczytZMiernika
             this.Auto_IP_Limit.Name = "Auto_IP_Limit";
             this.Auto_IP_Limit.Size = new System.Drawing.Size(100, 22);
             this.Auto_IP_Limit.TabIndex = 2;
-            this.Auto_IP_Limit.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Auto_IP_Limit_Jednostka
             // 
@@ -3208,7 +3158,6 @@ namespace Reader5.OdczytZMiernika
             this.Auto_IP_Time.Name = "Auto_IP_Time";
             this.Auto_IP_Time.Size = new System.Drawing.Size(100, 22);
             this.Auto_IP_Time.TabIndex = 5;
-            this.Auto_IP_Time.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Auto_IP_Time_Jednostka
             // 
@@ -3265,7 +3214,6 @@ namespace Reader5.OdczytZMiernika
             this.Auto_UR_Limit.Name = "Auto_UR_Limit";
             this.Auto_UR_Limit.Size = new System.Drawing.Size(100, 22);
             this.Auto_UR_Limit.TabIndex = 2;
-            this.Auto_UR_Limit.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Auto_UR_Limit_Jednostka
             // 
@@ -3322,7 +3270,6 @@ namespace Reader5.OdczytZMiernika
             this.Auto_UP_Limit.Name = "Auto_UP_Limit";
             this.Auto_UP_Limit.Size = new System.Drawing.Size(100, 22);
             this.Auto_UP_Limit.TabIndex = 2;
-            this.Auto_UP_Limit.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Auto_UP_Limit_Jednostka
             // 
@@ -3378,7 +3325,6 @@ namespace Reader5.OdczytZMiernika
             this.Auto_POWER_Time.Name = "Auto_POWER_Time";
             this.Auto_POWER_Time.Size = new System.Drawing.Size(100, 22);
             this.Auto_POWER_Time.TabIndex = 2;
-            this.Auto_POWER_Time.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // Auto_POWER_Time_Jednostka
             // 
