@@ -1,45 +1,431 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using System.Xml;
+using ClosedXML.Excel;
 using ComponentFactory.Krypton.Ribbon;
 using ComponentFactory.Krypton.Toolkit;
+using Reader5.DostawcaDanych;
 using Reader5.PrzegladanieDanych;
+using Reader5.PrzegladanieDanych.LOGGER;
+using Reader5.Wydruki;
 using Xunit;
+using ZedGraph;
 using static Reader5.Tests.MainWindowTests;
 
 namespace Reader5.Tests
 {
     /// <summary>
-    /// Export, print and charts of the data shown in the main window (issue 7).
+    /// Export, print and charts of the data shown in the main window (issue 7), started from the
+    /// ribbon and menu as the user does.
     /// </summary>
     public class ViewJobsTests
     {
-        static void Dump(Control c, string indent = "")
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
+
+        static object Call(object o, string name, params object[] args) =>
+            o.GetType().GetMethods(Any).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(o, args);
+
+        /// <summary>Selects a row and clicks its first visible cell as the user does.</summary>
+        static void Click(DataGridView grid, int row)
         {
-            foreach (Control ch in c.Controls)
+            grid.ClearSelection();
+            int col = grid.Columns.Cast<DataGridViewColumn>().First(c => c.Visible).Index;
+            grid.CurrentCell = grid.Rows[row].Cells[col];
+            grid.Rows[row].Selected = true;
+            typeof(DataGridView).GetMethod("OnCellMouseClick", Any)
+                .Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(col, row, 1, 1, new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0)) });
+        }
+
+        /// <summary>Answers a save dialog with the given path.</summary>
+        static void SaveAs(Form f, string path)
+        {
+            Support.All<ComboBox>(f).First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+            Support.All<Button>(f).First(b => b.Text == "Save").PerformClick();
+        }
+
+        static List<string> SavingTo(string path, Action action) =>
+            Support.WithDialogs(action, f => { if (f.Text == "Save As") SaveAs(f, path); else f.Close(); });
+
+        static Control Show(ReaderForm form, string file, string node)
+        {
+            form.OpenFile_Action(file);
+            Control view = View(form);
+            KryptonTreeView tree = Get<KryptonTreeView>(view, "treeView");
+            tree.SelectedNode = tree.Nodes.Find(node, true).Single();
+            Application.DoEvents();
+            // The client view loads its first test by itself; the meter view needs a click in the grid.
+            if (view is dataViewFromMeterControl && Get<KryptonDataGridView>(view, "dataGridView1").Rows.Count > 0)
+                Click(Get<KryptonDataGridView>(view, "dataGridView1"), 0);
+            return view;
+        }
+
+        static string Mmr() => DataFileTests.MakeDb(Support.TempDir(), "a.mmr", "mmr.sql");
+        static string Val6(string extraSql = "") => DataFileTests.MakeDb(Support.TempDir(), "a.val6", "val6.sql", extraSql);
+        static KryptonRibbonGroupButton Button(ReaderForm form, string name) => Get<KryptonRibbonGroupButton>(form, name);
+
+        static List<string> VisibleHeaders(DataGridView grid) =>
+            grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).Select(c => c.HeaderText).ToList();
+
+        [Fact]
+        public void Text_export_from_ribbon_and_menu_writes_path_and_translated_table()
+        {
+            string dir = Support.TempDir();
+            Window(form =>
             {
-                File.AppendAllText("/tmp/t7/dump.txt", indent + ch.GetType().FullName + " name=" + ch.Name + " text=" + ch.Text + " vis=" + ch.Visible + "\n");
-                Dump(ch, indent + "  ");
-            }
+                Control view = Show(form, Mmr(), "4");
+                Lang lang = Get<Lang>(form, "_lang");
+                string ribbon = Path.Combine(dir, "ribbon.txt"), menu = Path.Combine(dir, "menu.txt");
+                List<string> seen = SavingTo(ribbon, () => Button(form, "buttonTxt").PerformClick());
+                Assert.Contains(seen, s => s.Contains(lang.ReadString("frmExport", "saveEndOK", "?").Replace("%1%", ribbon)));
+                SavingTo(menu, () => Get<KryptonContextMenuItem>(form, "menuExportToTxt").PerformClick());
+
+                string[] lines = File.ReadAllLines(ribbon);
+                Assert.Equal(Get<KryptonTreeView>(view, "treeView").SelectedNode.FullPath, lines[0]);
+                Assert.Equal("----------------------------------", lines[1]);
+                List<string> headers = VisibleHeaders(Get<KryptonDataGridView>(view, "dataGridView1"));
+                Assert.Equal(lang.ReadString("MMRColumnName", "RER_R", "RER_R"), headers[0]);
+                Assert.Equal(string.Join("\t", headers), lines[3]);
+                Assert.Equal("12.1 mΩ", lines[4].Split('\t')[0]);
+                Assert.Equal("12.3 mΩ", lines[5].Split('\t')[0]);
+                Assert.Equal(File.ReadAllText(ribbon), File.ReadAllText(menu));
+
+                // A .val6 logger node writes its header settings as key=value lines.
+                Show(form, Val6(), "1");
+                string val6 = Path.Combine(dir, "val6.txt");
+                SavingTo(val6, () => Button(form, "buttonTxt").PerformClick());
+                Assert.Equal(new[] { "Interval=1 s", "Network=3-phase", "" }, File.ReadAllLines(val6).Skip(2).Take(3));
+            });
         }
 
         [Fact]
-        public void Probe()
+        public void Excel_export_of_meter_view_from_ribbon_and_menu_and_of_client_view()
         {
-            string file = DataFileTests.MakeDb(Support.TempDir(), "a.mmr", "mmr.sql");
+            string dir = Support.TempDir();
+            string client = DataFileTests.MakeDb(dir, "a.client", "client.sql");
             Window(form =>
             {
-                form.OpenFile_Action(file);
-                Control view = View(form);
-                KryptonTreeView tree = Get<KryptonTreeView>(view, "treeView");
-                tree.SelectedNode = tree.Nodes.Find("4", true).Single();
-                Application.DoEvents();
-                KryptonRibbonGroupButton txt = Get<KryptonRibbonGroupButton>(form, "buttonTxt");
-                File.AppendAllText("/tmp/t7/dump.txt", "txt enabled " + txt.Enabled + "\n");
-                Support.WithDialogs(() => form.GetType().GetMethod("buttonTxt_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(form, new object[] { null, null }), f => { File.AppendAllText("/tmp/t7/dump.txt", "FORM " + f.GetType().FullName + " " + f.Text + "\n"); Dump(f); f.Close(); });
+                Control view = Show(form, Mmr(), "4");
+                List<string> headers = VisibleHeaders(Get<KryptonDataGridView>(view, "dataGridView1"));
+                string ribbon = Path.Combine(dir, "ribbon.xlsx"), menu = Path.Combine(dir, "menu.xlsx");
+                SavingTo(ribbon, () => Button(form, "buttonExcel").PerformClick());
+                SavingTo(menu, () => Get<KryptonContextMenuItem>(form, "menuExportToExcel").PerformClick());
+                foreach (string file in new[] { ribbon, menu })
+                    using (XLWorkbook book = new XLWorkbook(file))
+                    {
+                        IXLWorksheet sheet = book.Worksheets.First();
+                        Assert.Equal(Get<KryptonTreeView>(view, "treeView").SelectedNode.FullPath, sheet.Cell(1, 1).GetString());
+                        Assert.Equal(headers, Enumerable.Range(1, headers.Count).Select(c => sheet.Cell(3, c).GetString()).ToList());
+                        Assert.Equal("12.1 mΩ", sheet.Cell(4, 1).GetString());
+                        Assert.Equal("12.3 mΩ", sheet.Cell(5, 1).GetString());
+                        Assert.Equal(5d, sheet.Cell(4, headers.IndexOf("Interval") + 1).GetDouble());
+                    }
+
+                Control clientView = Show(form, client, "3");
+                string clientFile = Path.Combine(dir, "client.xlsx");
+                SavingTo(clientFile, () => Button(form, "buttonExcel").PerformClick());
+                using (XLWorkbook book = new XLWorkbook(clientFile))
+                {
+                    IXLWorksheet sheet = book.Worksheets.First();
+                    List<string> row1 = sheet.Row(1).CellsUsed().Select(c => c.GetString()).ToList();
+                    List<string> row2 = sheet.Row(2).Cells(1, row1.Count).Select(c => c.GetString()).ToList();
+                    Assert.Equal(new[] { "Path", "ValueRPE", "ValueRISO" }, row1.Skip(row1.Count - 3));
+                    Assert.Contains(Get<KryptonTreeView>(clientView, "treeView").SelectedNode.FullPath, row2);
+                    Assert.Contains(row2, s => s.Contains("0.05 Ω"));
+                    Assert.Contains(row2, s => s.Contains("500 V"));
+                }
             });
+        }
+
+        [Fact]
+        public void Print_asks_for_the_title_then_previews_or_reports_the_missing_printer()
+        {
+            string client = DataFileTests.MakeDb(Support.TempDir(), "a.client", "client.sql");
+            bool noPrinter = System.Drawing.Printing.PrinterSettings.InstalledPrinters.Count == 0;
+            Window(form =>
+            {
+                Lang lang = Get<Lang>(form, "_lang");
+                string title = null;
+                int pages = -1;
+                Action<Form> answer = f =>
+                {
+                    if (f is frmPrintTitle)
+                    {
+                        title = Get<KryptonTextBox>(f, "textBoxTitle").Text;
+                        Get<KryptonButton>(f, "buttonPrint").PerformClick();
+                    }
+                    else if (f is BraroRa.Wydruki.frmPrintPrewiew)
+                    {
+                        Support.WaitFor(() => Get<KryptonLabel>(f, "label2").Text.StartsWith("/"));
+                        pages = int.Parse(Get<KryptonLabel>(f, "label2").Text.Trim('/'));
+                        f.Close();
+                    }
+                    else f.Close();
+                };
+                Show(form, Mmr(), "4");
+                List<string> seen = Support.WithDialogs(() => Button(form, "buttonPrint").PerformClick(), answer);
+                Assert.Equal(lang.ReadString("frmPrintTitle", "defaultTitle", "defaultTitle"), title);
+                if (noPrinter)
+                    Assert.Contains(seen, s => s.Contains(lang.ReadString("frmPrintPrewiew", "NoFoundPrinter", "NoFoundPrinter")));
+                else
+                    Assert.True(pages > 0);
+
+                Control clientView = Show(form, client, "3");
+                title = null;
+                seen = Support.WithDialogs(() => ((dataViewFromClientControl)clientView).PrintSelectData(), answer);
+                Assert.NotNull(title);
+                if (noPrinter)
+                    Assert.Contains(seen, s => s.Contains(lang.ReadString("frmPrintPrewiew", "NoFoundPrinter", "NoFoundPrinter")));
+            });
+        }
+
+        /// <summary>What the chart window showed: the points of each curve by label.</summary>
+        class Chart
+        {
+            internal string Title;
+            internal Dictionary<string, double[][]> Curves = new Dictionary<string, double[][]>();
+        }
+
+        static Chart Read(Form f)
+        {
+            ZedGraphControl zed = Get<ZedGraphControl>(f, "zedGraphControl1");
+            Chart c = new Chart { Title = f.Text };
+            foreach (CurveItem curve in zed.GraphPane.CurveList)
+                c.Curves[curve.Label.Text] = new[] { Enumerable.Range(0, curve.Points.Count).Select(i => curve.Points[i].X).ToArray(), Enumerable.Range(0, curve.Points.Count).Select(i => curve.Points[i].Y).ToArray() };
+            return c;
+        }
+
+        /// <summary>
+        /// Runs the action and reads each chart window it opens. In the first one inChart runs
+        /// once the window is up; a save dialog it opens is answered with savePath.
+        /// </summary>
+        static List<Chart> Charts(Action action, Action<frmChart> inChart = null, string savePath = null)
+        {
+            List<Chart> charts = new List<Chart>();
+            Exception failure = null;
+            List<string> seen = Support.WithDialogs(action, f =>
+            {
+                if (f.Text == "Save As")
+                    SaveAs(f, savePath);
+                else if (f is frmChart chart)
+                {
+                    Support.WaitFor(() => Get<ZedGraphControl>(f, "zedGraphControl1").GraphPane.CurveList.Count > 0, 3000);
+                    charts.Add(Read(f));
+                    Action<frmChart> job = inChart;
+                    inChart = null;
+                    if (job == null) f.Close();
+                    else f.BeginInvoke((Action)(() => { try { job(chart); } catch (Exception e) { failure = e; } f.Close(); }));
+                }
+                else f.Close();
+            });
+            if (failure != null) throw new Exception("in the chart window", failure);
+            Assert.True(charts.Count > 0, "no chart opened: " + string.Join(" / ", seen));
+            return charts;
+        }
+
+        [Fact]
+        public void Mmr_logger_plot_shows_the_file_values_and_the_chart_window_saves_copies_and_restores_zoom()
+        {
+            string png = Path.Combine(Support.TempDir(), "chart.png");
+            Window(form =>
+            {
+                Show(form, Mmr(), "4");
+                ZedGraphControl zed = null;
+                double zoomedMax = 0, restoredMax = 0;
+                Chart chart = Charts(() => Button(form, "buttonPlot").PerformClick(), f =>
+                {
+                    zed = Get<ZedGraphControl>(f, "zedGraphControl1");
+                    Get<KryptonRibbonGroupButton>(f, "buttonSave").PerformClick();
+                    Get<KryptonRibbonGroupButton>(f, "copyToClipboard").PerformClick();
+                    zed.ZoomPane(zed.GraphPane, 0.25, new PointF(zed.GraphPane.Chart.Rect.Left + 1, zed.GraphPane.Chart.Rect.Top + 1), false);
+                    zoomedMax = zed.GraphPane.XAxis.Scale.Max;
+                    Get<KryptonRibbonGroupButton>(f, "buttonAutoZoomCenter").PerformClick();
+                    restoredMax = zed.GraphPane.XAxis.Scale.Max;
+                }, png).Single();
+                double[][] r = chart.Curves.Values.Single();
+                Assert.Equal(new[] { 0.0121, 0.0123 }, r[1].Select(v => Math.Round(v, 6)));
+                Assert.True(zoomedMax < restoredMax, zoomedMax + " after zooming in, " + restoredMax + " after restoring");
+            });
+            byte[] bytes = File.ReadAllBytes(png);
+            Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, bytes.Take(4).ToArray());
+        }
+
+        [Fact]
+        public void Mic_insulation_plot_scales_by_unit_prefix_and_series_toggle_off_and_on()
+        {
+            Window(form =>
+            {
+                Show(form, Val6(), "2");
+                int onlyOne = 0, both = 0;
+                Chart chart = Charts(() => Button(form, "buttonPlot").PerformClick(), f =>
+                {
+                    KryptonRibbonGroupLines gallery = Get<KryptonRibbonGroupLines>(f, "groupChartElementsGallery");
+                    KryptonRibbonGroupButton first = gallery.Items.OfType<KryptonRibbonGroupButton>().First();
+                    first.PerformClick();
+                    onlyOne = Get<ZedGraphControl>(f, "zedGraphControl1").GraphPane.CurveList.Count;
+                    first.PerformClick();
+                    both = Get<ZedGraphControl>(f, "zedGraphControl1").GraphPane.CurveList.Count;
+                }).Single();
+                double[][] riso = chart.Curves.Single(c => c.Key.StartsWith("Riso")).Value;
+                Assert.Equal(new double[] { 0, 1, 2 }, riso[0]);
+                Assert.Equal(new double[] { 5, 2, 3000 }, riso[1]);
+                Assert.Equal(new double[] { 1, 2, 3 }, chart.Curves.Single(c => c.Key.StartsWith("I")).Value[1].Select(v => Math.Round(v, 6)).ToArray());
+                Assert.Equal(1, onlyOne);
+                Assert.Equal(2, both);
+            });
+        }
+
+        [Fact]
+        public void Oscillogram_and_harmonics_of_an_mpi530_record_show_the_file_series()
+        {
+            Window(form =>
+            {
+                Show(form, Val6(), "1");
+                Chart osc = Charts(() => Button(form, "buttonOscilogram").PerformClick()).Single();
+                Assert.Equal(new double[] { 230, 115, 0, -115 }, osc.Curves.Single(c => c.Key.StartsWith("U")).Value[1]);
+                Assert.Equal(new double[] { 1.5, 0.5, -0.5, -1.5 }, osc.Curves.Single(c => c.Key.StartsWith("I")).Value[1]);
+
+                Chart harm = Charts(() => Button(form, "buttonHarmonicChart").PerformClick()).Single();
+                Assert.Equal(new[] { 229.5, 1.25, 3.5 }, harm.Curves.Single(c => c.Key.StartsWith("U")).Value[1].Take(3));
+                Assert.Equal(new[] { 4.5, 0.75 }, harm.Curves.Single(c => c.Key.StartsWith("I")).Value[1].Take(2));
+            });
+        }
+
+        [Fact]
+        public void Client_view_shows_the_pictures_of_a_test()
+        {
+            byte[] png;
+            using (Bitmap bmp = new Bitmap(4, 3))
+            using (MemoryStream ms = new MemoryStream())
+            {
+                bmp.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+                png = ms.ToArray();
+            }
+            string file = DataFileTests.MakeDb(Support.TempDir(), "a.client", "client.sql",
+                "INSERT INTO Tests VALUES(2,3,'2024-01-02 10:00:00',1,'JK','ValueRPE','second test');" +
+                "CREATE TABLE Pictures(PICk_1_ID INTEGER PRIMARY KEY, TES_ID INTEGER, PIC_Name TEXT, PIC_Data BLOB); INSERT INTO Pictures VALUES(1,2,'front',X'" + BitConverter.ToString(png).Replace("-", "") + "'),(2,2,'back',X'" + BitConverter.ToString(png).Replace("-", "") + "');");
+            Window(form =>
+            {
+                Control view = Show(form, file, "3");
+                KryptonButton pictures = Get<KryptonButton>(view, "buttonImages");
+                Assert.False(pictures.Visible);
+                DataGridView tests = Get<KryptonDataGridView>(view, "dataGridViewTests");
+                tests.CurrentCell = tests.Rows[1].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                Assert.True(pictures.Visible);
+                List<Size> shown = null;
+                Support.WithDialogs(() => pictures.PerformClick(), f =>
+                {
+                    shown = Support.All<PictureBox>(f).Select(p => p.Image.Size).ToList();
+                    f.Close();
+                });
+                Assert.Equal(new[] { new Size(4, 3), new Size(4, 3) }, shown);
+            });
+        }
+
+        [Fact]
+        public void Esonel_result_blocks_show_and_their_plot_comes_from_the_plot_store()
+        {
+            string dir = Support.TempDir();
+            string content = Path.Combine(dir, "content");
+            Directory.CreateDirectory(Path.Combine(content, "plots", "1"));
+            DataFileTests.MakeDb(content, "esonel.esonel", "esonel.sql",
+                "UPDATE results SET measures_json = replace(measures_json, '\"Metadata\":\"Riso\",', '\"Metadata\":\"Riso\",\"TextStates\":[{\"Name\":\"DeviceName\",\"Text\":\"MIC-10k1\"}],');");
+            File.WriteAllText(Path.Combine(content, "data.mdb"), "");
+            string Points(params double[] v) => string.Join(",", v.Select(x => "{\"originalValue\":" + x.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",\"originalUnitPrefix\":\"PFX\",\"flawedResult\":\"No\"}"));
+            File.WriteAllText(Path.Combine(content, "plots", "1", "TimeProgress,RisoOnePair,RisoU,RisoI.json"),
+                "[{\"resultName\":\"TimeProgress\",\"unit\":\"s\",\"measureValues\":[" + Points(0, 15, 30).Replace("PFX", "") + "]}," +
+                "{\"resultName\":\"RisoOnePair\",\"unit\":\"Ohm\",\"measureValues\":[" + Points(1.5, 2.5, 3.5).Replace("PFX", "giga") + "]}]");
+            string file = Path.Combine(dir, "a.esonel");
+            ZipFile.CreateFromDirectory(content, file);
+            Window(form =>
+            {
+                Control view = Show(form, file, "3");
+                var block = Support.All<Reader5.PrzegladanieDanych.Tests.EsonelMeasure>(view).Single();
+                PictureBox plot = Support.All<PictureBox>(block).Single(p => p != Get<PictureBox>(block, "pictureBox1"));
+                Chart chart = Charts(() => typeof(Control).GetMethod("OnClick", Any).Invoke(plot, new object[] { EventArgs.Empty })).Single();
+                double[][] riso = chart.Curves.Values.Single();
+                Assert.Equal(new double[] { 0, 15, 30 }, riso[0]);
+                Assert.Equal(new[] { 1.5e9, 2.5e9, 3.5e9 }, riso[1]);
+            });
+        }
+
+        /// <summary>A language with the keys the header rules must produce.</summary>
+        static Lang WithColumnNames(params (string key, string text)[] names)
+        {
+            XmlDocument doc = Zasoby.loadXML("Reader5.Lang.lang_en.xml");
+            XmlElement section = doc.CreateElement("columnName");
+            foreach (var (key, text) in names)
+            {
+                XmlElement e = doc.CreateElement(key);
+                e.SetAttribute("Text", text);
+                section.AppendChild(e);
+            }
+            doc.DocumentElement.AppendChild(section);
+            return new Lang(doc);
+        }
+
+        [Fact]
+        public void Column_headers_are_translated_by_their_key_rule()
+        {
+            Window(form =>
+            {
+                typeof(ReaderForm).GetField("_lang", Any).SetValue(form, WithColumnNames(("riso", "Insulation"), ("il__plus_", "Leakage"), ("riso_tmeas", "Duration")));
+                Control view = Show(form, Val6(), "2");
+                DataGridView grid = Get<KryptonDataGridView>(view, "dataGridView1");
+                Assert.Equal("Insulation", grid.Columns["MIE_RISO_RISO"].HeaderText);
+                Assert.Equal("Leakage", grid.Columns["MIE_OSCYLO_IL"].HeaderText);
+                Assert.Equal("Duration", grid.Columns["MIE_RISO_TMEAS"].HeaderText);
+            });
+        }
+
+        [Fact]
+        public void Unit_prefix_scaling_and_verdict_texts_of_the_meter_view()
+        {
+            Window(form =>
+            {
+                Control view = Show(form, Mmr(), "4");
+                // The prefix nearest to none wins; the first sample does not count below 1000.
+                string Range(params double[] v)
+                {
+                    object[] args = { v, "I[A]", null };
+                    double[] r = (double[])view.GetType().GetMethod("RangePlotMIC", Any).Invoke(view, args);
+                    return string.Join(" ", r.Select(x => Math.Round(x, 6).ToString(System.Globalization.CultureInfo.InvariantCulture))) + " " + args[2];
+                }
+                Assert.Equal("500 2 0.003 I[mA]", Range(0.5, 0.002, 3e-6));
+                Assert.Equal("0 2 4 I[nA]", Range(0, 2e-9, 4e-9));
+                Assert.Equal("0.5 700 I[A]", Range(0.5, 700));
+                Assert.Equal("2 3 I[kA]", Range(2000, 3000, double.NaN));
+                Assert.ThrowsAny<Exception>(() => Range(1, double.NaN, 2));
+
+                string Verdict(int value, bool evaluate) => (string)view.GetType().GetMethod("ParsingValue", Any).Invoke(view, new object[] { value, evaluate });
+                Assert.Equal(new[] { "BAD", "---", "GOOD", "---", "NO", "YES" },
+                    new[] { Verdict(-1, true), Verdict(0, true), Verdict(1, true), Verdict(7, true), Verdict(0, false), Verdict(3, false) });
+            });
+        }
+
+        [Fact]
+        public void Val5_oscillogram_and_harmonic_readers_follow_the_requested_columns()
+        {
+            DataMeterVAL6Class reader = new DataMeterVAL6Class(Val6(), Support.English);
+            Assert.True(reader.Open(false));
+            List<double[]> osc = reader.getOscylogramData("MEM_OSCILLOGRAM", 1, new List<string> { "MIE_HideAlways_IOSC", "MIE_NoSuchColumn", "MIE_HideAlways_UOSC" });
+            Assert.Equal(new double[] { 1.5, 0.5, -0.5, -1.5 }, osc[0]);
+            Assert.Empty(osc[1]);
+            Assert.Equal(new double[] { 230, 115, 0, -115 }, osc[2]);
+            Assert.Null(reader.getOscylogramData("MEM_OSCILLOGRAM", 99, new List<string> { "MIE_HideAlways_UOSC" }));
+
+            List<double[]> harm = reader.getHarmonicData("MEM_OSCILLOGRAM,MEM_UHARM", 1, "MIE_ShowAlways_TIME_SAMPLE",
+                new List<string[]> { new[] { "MIE_LOGGERUHARM_UHARM2", "MIE_LOGGERUHARM_UHARM40", "MIE_LOGGERUHARM_UHARM1" }, new[] { "MIE_LOGGERIHARM_IHARM1" } }, out string time);
+            Assert.Equal(new[] { 1.25, double.NaN, 229.5 }, harm[0]);
+            Assert.Null(harm[1]);
+            Assert.Equal("2024-01-01 10:00:00", time);
+            reader.Close();
         }
     }
 }

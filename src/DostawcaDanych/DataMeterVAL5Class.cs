@@ -110,6 +110,9 @@ namespace Reader5.DostawcaDanych
 
         internal bool TableExist(string table)
         {
+            // Readers with their own connection (MMR, MPI-540, esonel) have none of these tables.
+            if (cnn == null)
+                return false;
             SQLiteCommand cmd = new SQLiteCommand { Connection = cnn, CommandText = "SELECT COUNT(*) FROM sqlite_master WHERE type='table' AND name=@name" };
             cmd.Parameters.AddWithValue("@name", table ?? string.Empty);
             return Convert.ToInt64(cmd.ExecuteScalar()) > 0;

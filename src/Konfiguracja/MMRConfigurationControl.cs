@@ -282,8 +282,12 @@ namespace Reader5.Konfiguracja
                 _selectedMeter.OperationError -= new EventHandler<OperationErrorEventArgs>(OnRetrieveStructuresOperationError);
                 _selectedMeter.OperationProgress -= new EventHandler<OperationProgressEventArgs>(OnStructureReadingOperationProgress);
                 _selectedMeter.StructureReadingFinished -= new EventHandler<StructureReadEventArgs>(OnStructureReadingFinished);
-                LoadTabControls();
-                SetDefaultMode();
+                // Raised on the meter's thread; the editor is built on the thread that owns the page.
+                this.Invoke((Action)(() =>
+                {
+                    LoadTabControls();
+                    SetDefaultMode();
+                }));
             }
 
         }

@@ -1038,8 +1038,12 @@ namespace Reader5.Konfiguracja
             _selectedMeter.StructureReadingFinished -= OnFinischedConfiguration;
 
                 settingsData = (DaslFetcher.Structures.SettingsStructure)e.Structure;
-                LoadTabControls();
-                SetDefaultMode();
+                // Raised on the meter's thread; the editor is built on the thread that owns the page.
+                this.Invoke(new Action(() =>
+                {
+                    LoadTabControls();
+                    SetDefaultMode();
+                }));
         }
 
         /// <summary>

@@ -267,8 +267,12 @@ namespace Reader5.Konfiguracja
                 _selectedMeter.OperationError -= OnRetrieveStructuresOperationError;
                 _selectedMeter.OperationProgress -= OnStructureReadingOperationProgress;
                 _selectedMeter.StructureReadingFinished -= OnStructureReadingFinished;
-                LoadTabControls();
-                SetDefaultMode();
+                // Raised on the meter's thread; the editor is built on the thread that owns the page.
+                this.Invoke(new Action(() =>
+                {
+                    LoadTabControls();
+                    SetDefaultMode();
+                }));
             }
         }
         private void OnStructureReadingOperationProgress(object sender, OperationProgressEventArgs e)

@@ -325,8 +325,12 @@ namespace Reader5.Konfiguracja
                 _selectedMeter.OperationProgress -= new EventHandler<OperationProgressEventArgs>(OnStructureReadingOperationProgress);
                 _selectedMeter.StructureReadingFinished -= new EventHandler<StructureReadEventArgs>(OnStructureReadingFinished);
 
-                LoadTabControls();
-                SetDefaultMode();
+                // Raised on the meter's thread; the editor is built on the thread that owns the page.
+                this.Invoke(new Action(() =>
+                {
+                    LoadTabControls();
+                    SetDefaultMode();
+                }));
             }
         }
 

@@ -85,7 +85,7 @@ namespace Reader5.PrzegladanieDanych
                 return false;
 
             TreeMeter model = GetCurrentElement();
-            if (fazoweModele.Contains(model.model))
+            if (fazoweModele != null && fazoweModele.Contains(model.model))
             {
                 if (minCount > 0)
                 {

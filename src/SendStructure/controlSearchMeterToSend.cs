@@ -118,7 +118,8 @@ namespace Reader5.SendStructure
 
         private void fetch_SearchUpdated(object sender, EventArgs e)
         {
-            UpdateList();
+            // The fetcher raises this on its search thread; the list is built on the UI thread.
+            BeginInvoke(new MethodInvoker(UpdateList));
         }
 
         /// <summary>
@@ -184,8 +185,12 @@ namespace Reader5.SendStructure
                     // Images are keyed by model and several meters can share a model. The keyed
                     // lookup below then returns the image added first under that key, so all
                     // meters of one model show the same icon.
-                    meterIconList.Images.Add(meter.Model.ToString(), img);
-                    btn.Values.Image = meterIconList.Images[meter.Model.ToString()];
+                    // No icon at all (the generic one missing too) leaves the button without an image.
+                    if (img != null)
+                    {
+                        meterIconList.Images.Add(meter.Model.ToString(), img);
+                        btn.Values.Image = meterIconList.Images[meter.Model.ToString()];
+                    }
 
                     btn.StateCommon.Content.ShortText.TextH = PaletteRelativeAlign.Near;
                     btn.StateCommon.Content.ShortText.TextV = PaletteRelativeAlign.Near;
@@ -340,9 +345,10 @@ namespace Reader5.SendStructure
                         return;
                     }
                         
-                    // Multi models load their configuration right away instead of waiting for the
+                    // Multi models, and any meter in the tree variant (whose send button is
+                    // hidden), load their configuration right away instead of waiting for the
                     // send button.
-                    if (_selectedMeter.Model == Meter.MeterModel.Multi5 ||
+                    if (TreeStructure || _selectedMeter.Model == Meter.MeterModel.Multi5 ||
                         _selectedMeter.Model == Meter.MeterModel.MultiWifiRJ ||
                         _selectedMeter.Model == Meter.MeterModel.MultiWifiTetra ||
                         _selectedMeter.Model == Meter.MeterModel.MultiWifi ||

@@ -129,7 +129,8 @@ namespace Reader5.SendStructure
             SelectedMeter.OperationError -= OnOperationError;
             SelectedMeter.ConfigRetrievingFinished -= OnConfigRetrievingFinished;
             this.progresControl.SetInfoState(this._lang.ReadString("controlReadData", "analising", "analising"), false, 2);
-            ((SenderForm)Parent).LoadSelectedClient(e.Config);
+            // Raised on the meter's thread; the next page is built on the UI thread.
+            this.Invoke(new Action(() => ((SenderForm)Parent).LoadSelectedClient(e.Config)));
         }
 
         public void SendStructure()

@@ -178,8 +178,9 @@ namespace Reader5.SendStructure
                 case OperationErrorEventArgs.OperationErrorType.FileExists:
 
                     string tempDescription = _listOfStructures[_indexFile].FileInformation.Description;
-                    if(KryptonMessageBox.Show(string.Format( _lang.ReadString("SendMemoryStructuresControl", "overwriteQuestion", ""), "\""+tempDescription+"\""),
-                       titleText, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                    // Raised on the meter's thread; the question is asked on the page's thread.
+                    if((DialogResult)Invoke(new Func<DialogResult>(() => KryptonMessageBox.Show(string.Format( _lang.ReadString("SendMemoryStructuresControl", "overwriteQuestion", ""), "\""+tempDescription+"\""),
+                       titleText, MessageBoxButtons.YesNo, MessageBoxIcon.Question))) == DialogResult.Yes)
                     {
                         GenerateTextProgress();
                         MemoryStructure tempMemoryStructure = new FilesStructure();

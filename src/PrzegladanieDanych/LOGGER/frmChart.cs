@@ -277,6 +277,8 @@ namespace Reader5.PrzegladanieDanych.LOGGER
             {
                 KryptonMessageBox.Show(owner, lang.ReadString("frmChart", "noSelectDataToPlotChart", "noSelectDataToPlotChart")); return;
             }
+            // The callers pass the shared X separately; a series without its own X is drawn against it.
+            foreach (chartSeries s in serie) if (s.xCoordinate == null) s.xCoordinate = seriaX;
             ShowSerierChar(owner, serie, new List<chartSeries>(new chartSeries[] { seriaX }), lang, title);
         }
 
