@@ -59,6 +59,7 @@ namespace Reader5.Tests
                 (DataFileTests.MakeDb(dir, "c.client", "mpi540.sql"), typeof(dataViewFromMeterControl), "Socket 1"),
                 (DataFileTests.MakeDb(dir, "d.mmr", "mmr.sql"), typeof(dataViewFromMeterControl), "Logger 1"),
                 (DataFileTests.MakeEsonel(dir), typeof(dataViewFromClientControl), "Point 1"),
+                (DataFileTests.MakeDb(dir, "e.val6", "val6.sql"), typeof(dataViewFromMeterControl), "MIC-10k1"),
             };
             Window(form =>
             {
