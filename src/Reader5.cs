@@ -797,13 +797,12 @@ namespace Reader5
         /// </summary>
         static BraroRaTools()
         {
-            IntPtr hdc = GetDC(System.IntPtr.Zero);
-            using (Graphics g = Graphics.FromHdc(hdc))
+            // The desktop Graphics comes from FromHwnd, since user32's GetDC does not exist under Mono.
+            using (Graphics g = Graphics.FromHwnd(System.IntPtr.Zero))
             {
                 wspułczynnik_X_DPItoMM = g.DpiX / MM_PER_INCH;
                 wspułczynnik_Y_DPItoMM = g.DpiY / MM_PER_INCH;
             }
-            ReleaseDC(System.IntPtr.Zero, hdc);
         }
 
         internal static void CorectScale(Graphics gg, PaperSize page)

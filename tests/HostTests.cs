@@ -227,6 +227,34 @@ namespace Reader5.Tests
             Assert.Equal(new[] { "SN-PAT806" }, asked);
         }
 
+        [Fact]
+        public void Tree_map_print_asks_for_the_printer_and_previews_the_client_tree()
+        {
+            Klient klient = new Klient("1", "Tree client", "Client", "Main St 1", "Town", "00-001");
+            StructureElement building = new StructureElement(null, "B1", "Building", "Building", "BLD") { children = new List<StructureElement>() };
+            foreach (string room in new[] { "R1", "R2" })
+                building.children.Add(new StructureElement(building, room, "Room " + room, "Room " + room, room) { children = new List<StructureElement>() });
+            klient.elementy.Add(building);
+            List<string> asked = new List<string>();
+            string printer = null;
+            Support.Ui(() =>
+            {
+                KryptonManager manager = new KryptonManager();
+                KryptonForm owner = new KryptonForm { Text = "Host" };
+                owner.Show();
+                try
+                {
+                    var shown = ViewJobsTests.Preview(() => Reader5.Wydruki.classTreeMapPrinter.Print(owner, klient, key => { asked.Add(key); return new List<string> { key + " point" }; }, "en", manager),
+                        other: d => printer = ViewJobsTests.PrintWith(d));
+                    Assert.Equal(1, shown.pages);
+                    Assert.False(ViewJobsTests.Blank(shown.page));
+                }
+                finally { owner.Close(); owner.Dispose(); }
+            });
+            Assert.Equal("PDF", printer);
+            Assert.Contains("R2", asked);
+        }
+
         /// <summary>The meter file's element once the stand-in has saved it, else null.</summary>
         static XElement Sent(string meter, string element)
         {

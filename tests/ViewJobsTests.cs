@@ -143,46 +143,111 @@ namespace Reader5.Tests
             });
         }
 
-        [Fact]
-        public void Print_asks_for_the_title_then_previews_or_reports_the_missing_printer()
+        /// <summary>PDFs the PDF printer (cups-pdf) has written so far.</summary>
+        static string[] PrintedPdfs() =>
+            new[] { Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF"), "/var/spool/cups-pdf/ANONYMOUS" }
+                .Where(Directory.Exists).SelectMany(d => Directory.GetFiles(d, "*.pdf")).ToArray();
+
+        /// <summary>
+        /// Answers the title dialog, then in the preview (once its pages are rendered) runs inPreview
+        /// and closes it. The preview is handled after the dialog timer's tick, so the dialogs it
+        /// opens itself are answered too. Returns the page count shown and the first page's image.
+        /// </summary>
+        internal static (int pages, Bitmap page, List<string> seen) Preview(Action action, Action<BraroRa.Wydruki.frmPrintPrewiew> inPreview = null, Action<Form> other = null)
         {
+            int pages = -1;
+            Bitmap page = null;
+            Exception failure = null;
+            List<string> seen = Support.WithDialogs(action, f =>
+            {
+                if (f is frmPrintTitle)
+                    Get<KryptonButton>(f, "buttonPrint").PerformClick();
+                else if (f is BraroRa.Wydruki.frmPrintPrewiew preview)
+                    f.BeginInvoke((Action)(() =>
+                    {
+                        try
+                        {
+                            PrintPreviewControl control = Get<PrintPreviewControl>(f, "printPreviewControl1");
+                            Assert.True(Support.WaitFor(() => int.TryParse(Get<KryptonLabel>(f, "label2").Text.Trim('/'), out pages)), "the preview rendered no pages");
+                            var infos = (System.Drawing.Printing.PreviewPageInfo[])typeof(PrintPreviewControl).GetFields(Any).First(x => x.FieldType == typeof(System.Drawing.Printing.PreviewPageInfo[])).GetValue(control);
+                            page = new Bitmap(infos[0].Image);
+                            inPreview?.Invoke(preview);
+                        }
+                        catch (Exception e) { failure = e; }
+                        f.Close();
+                    }));
+                else if (other != null) other(f);
+                else f.Close();
+            });
+            if (failure != null) throw new Exception("in the preview: " + string.Join(" / ", seen), failure);
+            return (pages, page, seen);
+        }
+
+        /// <summary>Answers the print dialog with the printer it offers and returns that printer's name.</summary>
+        internal static string PrintWith(Form dialog)
+        {
+            string printer = Support.All<ComboBox>(dialog).FirstOrDefault()?.Text;
+            Button ok = Support.All<Button>(dialog).FirstOrDefault(x => x.Text == "OK");
+            if (ok != null) ok.PerformClick(); else dialog.Close();
+            return printer;
+        }
+
+        internal static bool Blank(Bitmap b)
+        {
+            for (int x = 0; x < b.Width; x += 2)
+                for (int y = 0; y < b.Height; y += 2)
+                    if (b.GetPixel(x, y).GetBrightness() < 0.5f) return false;
+            return true;
+        }
+
+        [Fact]
+        public void Print_previews_the_pages_zooms_and_turns_them_then_prints_to_the_printer()
+        {
+            // Enough logger rows for several pages.
+            string mmr = DataFileTests.MakeDb(Support.TempDir(), "a.mmr", "mmr.sql",
+                "WITH RECURSIVE n(i) AS (SELECT 3 UNION ALL SELECT i + 1 FROM n WHERE i < 200) INSERT INTO REGISTRATION_RESULTS SELECT i, 4, '12.2 mΩ', '0' FROM n;");
             string client = DataFileTests.MakeDb(Support.TempDir(), "a.client", "client.sql");
-            bool noPrinter = System.Drawing.Printing.PrinterSettings.InstalledPrinters.Count == 0;
+            string[] before = PrintedPdfs();
+            int pages = 0;
             Window(form =>
             {
-                Lang lang = Get<Lang>(form, "_lang");
-                string title = null;
-                int pages = -1;
-                Action<Form> answer = f =>
+                Show(form, mmr, "4");
+                double zoomed = 0, unzoomed = 0;
+                int next = -1, previous = -1;
+                string printer = null;
+                var meter = Preview(() => Button(form, "buttonPrint").PerformClick(), f =>
                 {
-                    if (f is frmPrintTitle)
-                    {
-                        title = Get<KryptonTextBox>(f, "textBoxTitle").Text;
-                        Get<KryptonButton>(f, "buttonPrint").PerformClick();
-                    }
-                    else if (f is BraroRa.Wydruki.frmPrintPrewiew)
-                    {
-                        Support.WaitFor(() => Get<KryptonLabel>(f, "label2").Text.StartsWith("/"));
-                        pages = int.Parse(Get<KryptonLabel>(f, "label2").Text.Trim('/'));
-                        f.Close();
-                    }
-                    else f.Close();
-                };
-                Show(form, Mmr(), "4");
-                List<string> seen = Support.WithDialogs(() => Button(form, "buttonPrint").PerformClick(), answer);
-                Assert.Equal(lang.ReadString("frmPrintTitle", "defaultTitle", "defaultTitle"), title);
-                if (noPrinter)
-                    Assert.Contains(seen, s => s.Contains(lang.ReadString("frmPrintPrewiew", "NoFoundPrinter", "NoFoundPrinter")));
-                else
-                    Assert.True(pages > 0);
+                    PrintPreviewControl control = Get<PrintPreviewControl>(f, "printPreviewControl1");
+                    Get<KryptonRibbonGroupButton>(f, "buttonZoom100").PerformClick();
+                    Get<KryptonRibbonGroupButton>(f, "buttonZoomIn").PerformClick();
+                    zoomed = control.Zoom;
+                    Get<KryptonRibbonGroupButton>(f, "buttonZoomOut").PerformClick();
+                    Get<KryptonRibbonGroupButton>(f, "buttonZoomOut").PerformClick();
+                    unzoomed = control.Zoom;
+                    Get<KryptonRibbonGroupButton>(f, "buttonGoToNext").PerformClick();
+                    next = control.StartPage;
+                    Get<KryptonRibbonGroupButton>(f, "buttonGoToPrevious").PerformClick();
+                    previous = control.StartPage;
+                    Get<KryptonRibbonGroupButton>(f, "buttonPrint").PerformClick();
+                }, d => printer = PrintWith(d));
+                Assert.Contains(meter.seen, s => s.Contains(Get<Lang>(form, "_lang").ReadString("frmPrintTitle", "defaultTitle", "defaultTitle")));
+                pages = meter.pages;
+                Assert.True(pages > 1, pages + " pages");
+                Assert.False(Blank(meter.page));
+                Assert.True(zoomed > 1 && unzoomed < 1, zoomed + " then " + unzoomed);
+                Assert.Equal(new[] { 1, 0 }, new[] { next, previous });
+                Assert.Equal("PDF", printer);
 
-                Control clientView = Show(form, client, "3");
-                title = null;
-                seen = Support.WithDialogs(() => ((dataViewFromClientControl)clientView).PrintSelectData(), answer);
-                Assert.NotNull(title);
-                if (noPrinter)
-                    Assert.Contains(seen, s => s.Contains(lang.ReadString("frmPrintPrewiew", "NoFoundPrinter", "NoFoundPrinter")));
+                Show(form, client, "3");
+                var fromClient = Preview(() => ((dataViewFromClientControl)View(form)).PrintSelectData());
+                Assert.Equal(1, fromClient.pages);
+                Assert.False(Blank(fromClient.page));
             });
+            // The printer got the whole document: a PDF of the previewed pages.
+            Assert.True(System.Threading.SpinWait.SpinUntil(() => PrintedPdfs().Except(before).Any(), 60000), "no PDF printed");
+            string pdf = PrintedPdfs().Except(before).Single();
+            Assert.True(System.Threading.SpinWait.SpinUntil(() => File.ReadAllText(pdf, System.Text.Encoding.GetEncoding(28591)).Contains("%%EOF"), 10000));
+            Assert.Equal(pages, System.Text.RegularExpressions.Regex.Matches(File.ReadAllText(pdf, System.Text.Encoding.GetEncoding(28591)), @"/Type\s*/Page\b(?!s)").Count);
         }
 
         /// <summary>What the chart window showed: the points of each curve by label.</summary>

@@ -186,6 +186,8 @@ namespace Reader5.PrzegladanieDanych
                 parameters.wykonawca = print.Wykonawca;
                 // false means the whole current view is printed, not only the selected grid rows.
                 parameters.dataGridviewtoPrint = buildCurrentDataTableView(false);
+                // The client view prints no charts, but the document still walks the image list.
+                parameters.image = new List<System.Drawing.Image>();
                 MeterNameXmlHandler meterNameHandler = new MeterNameXmlHandler();
                 // parent is dereferenced here without the null check used for ObiectName above.
                 parameters.meterName = meterNameHandler.GetMeterName(parent.model.ToString());

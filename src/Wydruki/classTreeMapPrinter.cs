@@ -83,14 +83,19 @@ namespace Reader5.Wydruki
                 // below are read for the landscape page.
                 parametry.ustawieniaStrony.Landscape = true;
 
+                // Mono reports an empty printable area, which would make the right and bottom
+                // margins the whole paper, so the whole paper is taken then.
+                System.Drawing.RectangleF area = parametry.ustawieniaStrony.PrintableArea;
+                if (area.IsEmpty) area = new System.Drawing.RectangleF(0, 0, parametry.ustawieniaStrony.PaperSize.Width, parametry.ustawieniaStrony.PaperSize.Height);
+
                 //korekcja dolnego marginesu
-                int Bottom = Convert.ToInt32(parametry.ustawieniaStrony.PaperSize.Height - parametry.ustawieniaStrony.PrintableArea.Bottom);
+                int Bottom = Convert.ToInt32(parametry.ustawieniaStrony.PaperSize.Height - area.Bottom);
                 // Only the bottom margin is clamped at 0; the other three are taken as computed.
                 if (Bottom < 0) Bottom = 0;
                 parametry.ustawieniaStrony.Margins = new Margins(
-                    Convert.ToInt32(parametry.ustawieniaStrony.PrintableArea.Left),
-                    Convert.ToInt32(parametry.ustawieniaStrony.PaperSize.Width - parametry.ustawieniaStrony.PrintableArea.Right),
-                    Convert.ToInt32(parametry.ustawieniaStrony.PrintableArea.Top),
+                    Convert.ToInt32(area.Left),
+                    Convert.ToInt32(parametry.ustawieniaStrony.PaperSize.Width - area.Right),
+                    Convert.ToInt32(area.Top),
                     Bottom);
                 return true;
             }

@@ -186,20 +186,20 @@ namespace BraroRa.Wydruki
             printPreviewControl1_StartPageChanged(null, null);
 
             kryptonRibbon.Enabled = true;
-            printPreviewControl1.Enabled = true;
 
             this.Cursor = Cursors.Default;
             lastGenerateIsOK = e.Cancel;
         }
 
         /// <summary>
-        /// The ribbon and preview are locked while pages are generated, and they are unlocked again
-        /// in document_EndPrint.
+        /// The ribbon is locked while pages are generated, and it is unlocked again in
+        /// document_EndPrint.
         /// </summary>
         private void document_BeginPrint(object sender, PrintEventArgs e)
         {
+            // The preview itself is not locked: under Mono a change of its Enabled repaints it at
+            // once, which starts another rendering from inside this one, without end.
             kryptonRibbon.Enabled = false;
-            printPreviewControl1.Enabled = false;
 
             this.Cursor = Cursors.WaitCursor;
         }
@@ -326,6 +326,9 @@ namespace BraroRa.Wydruki
                     printPreviewControl1.Document.PrinterSettings.FromPage = printPreviewControl1.StartPage + 1;
                     printPreviewControl1.Document.PrinterSettings.ToPage = printPreviewControl1.StartPage + 1;
                 }
+                // Mono's preview leaves its own controller on the document, which would print into
+                // the preview again, so the printer's controller is set back here.
+                printPreviewControl1.Document.PrintController = new StandardPrintController();
                 printPreviewControl1.Document.Print();
                 // OK is set only after Print returns without an exception. A failure is logged and
                 // shown instead, and the window stays open.
