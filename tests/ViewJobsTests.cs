@@ -270,7 +270,7 @@ namespace Reader5.Tests
         /// Runs the action and reads each chart window it opens. In the first one inChart runs
         /// once the window is up; a save dialog it opens is answered with savePath.
         /// </summary>
-        static List<Chart> Charts(Action action, Action<frmChart> inChart = null, string savePath = null)
+        static List<Chart> Charts(Action action, Action<frmChart> inChart = null, string savePath = null, Action<Form> other = null)
         {
             List<Chart> charts = new List<Chart>();
             Exception failure = null;
@@ -287,6 +287,7 @@ namespace Reader5.Tests
                     if (job == null) f.Close();
                     else f.BeginInvoke((Action)(() => { try { job(chart); } catch (Exception e) { failure = e; } f.Close(); }));
                 }
+                else if (other != null) other(f);
                 else f.Close();
             });
             if (failure != null) throw new Exception("in the chart window", failure);
@@ -343,6 +344,75 @@ namespace Reader5.Tests
                 Assert.Equal(new double[] { 1, 2, 3 }, chart.Curves.Single(c => c.Key.StartsWith("I")).Value[1].Select(v => Math.Round(v, 6)).ToArray());
                 Assert.Equal(1, onlyOne);
                 Assert.Equal(2, both);
+            });
+        }
+
+        [Fact]
+        public void Characteristic_irradiance_mic15k1_and_logger_plots_show_the_file_values_and_the_chart_prints()
+        {
+            string file = Val6(
+                "INSERT INTO Nodes VALUES(3,NULL,2,'Piccolo','P','','','','S3','Piccolo','Inne','2024-01-01 10:00:00','MEM_PIC'),(4,NULL,2,'Cobra','C','','','','S4','Cobra','TimeSeries','2024-01-01 10:00:00','MEM_IRM')," +
+                " (5,NULL,2,'MIC-15k1','K','','','','S5','MIC_15k1','Inne','2024-01-01 10:00:00','MEM_M15'),(6,NULL,3,'Logger','L','','','','S6','MPI_530','LoggerZSamplem','2024-01-01 10:00:00','MEM_LOG');" +
+                "INSERT INTO Columns(COL_Table,COL_Function,COL_Name) VALUES('MEM_PIC','RISOCHAR','MIE_RISOCHAR_RISO_t1'),('MEM_PIC','RISOCHAR','MIE_RISOCHAR_IL_t1'),('MEM_PIC','RISOCHAR','MIE_RISOCHAR_TIME_t1')," +
+                " ('MEM_PIC','RISOCHAR','MIE_RISOCHAR_RISO_t2'),('MEM_PIC','RISOCHAR','MIE_RISOCHAR_IL_t2'),('MEM_PIC','RISOCHAR','MIE_RISOCHAR_TIME_t2'),('MEM_IRM','IRM','MIE_IRM_MEASUREMENT_RECORDING_NUMBER'),('MEM_IRM','IRM','MIE_IRM_IRRADIANCE')," +
+                " ('MEM_IRM','IRM','MIE_IRM_TEMP_PV'),('MEM_IRM','IRM','MIE_IRM_ALTITUDE_ANGLE'),('MEM_IRM','IRM','MIE_IRM_AZIMUTH'),('MEM_IRM','IRM','MIE_IRM_TIME'),('MEM_IRM','IRM','MIE_IRM_TEMP_AMBIENT')," +
+                " ('MEM_M15','RISO','MIE_RISO_RISO'),('MEM_LOG','LOGGER','MIE_ShowAlways_TimeSample'),('MEM_LOG','LOGGER','MIE_LOGGER_U');" +
+                "CREATE TABLE MEM_PIC(METk_1_ID INTEGER PRIMARY KEY, TRE_ID INTEGER, MIE_Lp INTEGER, MIE_Function TEXT, MIE_RISOCHAR_RISO_t1 TEXT, MIE_RISOCHAR_IL_t1 TEXT, MIE_RISOCHAR_TIME_t1 TEXT, MIE_RISOCHAR_RISO_t2 TEXT, MIE_RISOCHAR_IL_t2 TEXT, MIE_RISOCHAR_TIME_t2 TEXT);" +
+                "INSERT INTO MEM_PIC VALUES(30,3,1,'RISOCHAR','1.5 MΩ','2 mA','15 s','2.5 MΩ','1 mA','30 s');" +
+                "CREATE TABLE MEM_IRM(METk_1_ID INTEGER PRIMARY KEY, TRE_ID INTEGER, MIE_Lp INTEGER, MIE_Cell INTEGER, MIE_Function TEXT, MIE_IRM_MEASUREMENT_RECORDING_NUMBER TEXT, MIE_IRM_IRRADIANCE TEXT, MIE_IRM_TEMP_PV TEXT, MIE_IRM_ALTITUDE_ANGLE TEXT, MIE_IRM_AZIMUTH TEXT, MIE_IRM_TIME TEXT, MIE_IRM_TEMP_AMBIENT TEXT);" +
+                "INSERT INTO MEM_IRM VALUES(40,4,1,1,'IRM','1','850 W/m²','45.5 °C','30 °','180 °','2024-01-01 10:00:00','20 °C'),(41,4,2,2,'IRM','1','900 W/m²','47 °C','31 °','181 °','2024-01-01 10:01:00','21 °C'),(42,4,3,3,'IRM','2','1 W/m²','1 °C','1 °','1 °','2024-01-02 10:00:00','1 °C');" +
+                "CREATE TABLE MEM_M15(METk_1_ID INTEGER PRIMARY KEY, TRE_ID INTEGER, MIE_Lp INTEGER, MIE_Function TEXT, MIE_RISO_RISO TEXT, MIE_LOGGER_CURRENT TEXT, MIE_LOGGER_VOLTAGE TEXT, MIE_LOGGER_TIME_SAMPLING TEXT, MIE_LOGGER_TIME_BEFORE_DIS TEXT, MIE_LOGGER_TIME_AFTER_DIS TEXT);" +
+                "INSERT INTO MEM_M15 VALUES(50,5,1,'RISO','500 MΩ','0.000001;0.000002;0.000004','500;1000;1000','0.5','0.5','1');" +
+                "CREATE TABLE MEM_LOG(METk_1_ID INTEGER PRIMARY KEY, TRE_ID INTEGER, MIE_Lp INTEGER, MIE_Function TEXT, MIE_ShowAlways_TimeSample TEXT, MIE_LOGGER_U TEXT);" +
+                "INSERT INTO MEM_LOG VALUES(60,6,1,'LOGGER','2024-01-01 10:00:00','230.5 V'),(61,6,2,'LOGGER','2024-01-01 10:00:01','229 V');");
+            Window(form =>
+            {
+                Chart Plot(string node, Action<frmChart> inChart = null, Action<Form> other = null)
+                {
+                    Show(form, file, node);
+                    return Charts(() => Button(form, "buttonPlot").PerformClick(), inChart, null, other).Single();
+                }
+                double[] Y(Chart c, string label) => c.Curves.Single(x => x.Key.StartsWith(label)).Value[1].Select(v => Math.Round(v, 9)).ToArray();
+
+                // Piccolo insulation characteristic: Riso and I over the sample times; the chart prints.
+                Bitmap page = null;
+                string printer = null;
+                Chart pic = Plot("3", f =>
+                {
+                    Get<KryptonRibbonGroupButton>(f, "buttonPrint").PerformClick();
+                    PrintPreviewDialog preview = Application.OpenForms.OfType<PrintPreviewDialog>().Single();
+                    PrintPreviewControl control = Support.All<PrintPreviewControl>(preview).Single();
+                    System.Drawing.Printing.PreviewPageInfo[] infos = null;
+                    Assert.True(Support.WaitFor(() => (infos = (System.Drawing.Printing.PreviewPageInfo[])typeof(PrintPreviewControl).GetFields(Any).First(x => x.FieldType == typeof(System.Drawing.Printing.PreviewPageInfo[])).GetValue(control)) != null), "the preview rendered no page");
+                    page = new Bitmap(infos[0].Image);
+                    Assert.Equal("PDF", preview.Document.PrinterSettings.PrinterName);
+                    preview.Close();
+                }, d => printer = PrintWith(d));
+                Assert.Equal(new double[] { 15, 30 }, pic.Curves.Single(x => x.Key.StartsWith("Riso")).Value[0]);
+                Assert.Equal(new[] { 1.5e6, 2.5e6 }, Y(pic, "Riso"));
+                Assert.Equal(new[] { 0.002, 0.001 }, Y(pic, "I"));
+                Assert.Equal("PDF", printer);
+                Assert.False(Blank(page));
+
+                // Cobra irradiance: the rows of the current row's recording over their times.
+                Chart irm = Plot("4");
+                Assert.Equal(new[] { new DateTime(2024, 1, 1, 10, 0, 0).ToOADate(), new DateTime(2024, 1, 1, 10, 1, 0).ToOADate() }, irm.Curves.First().Value[0]);
+                Assert.Equal(new double[] { 850, 900 }, irm.Curves.First().Value[1]);
+
+                // MIC-15k1: Riso = U / I of the logged samples, over the sampling period, with the discharge markers.
+                Chart mic = Plot("5");
+                Assert.Equal(new[] { 0, 0.5, 1 }, mic.Curves.Single(x => x.Key.StartsWith("Riso")).Value[0]);
+                Assert.Equal(new double[] { 500, 500, 250 }, Y(mic, "Riso[M"));
+                Assert.Equal(new double[] { 1, 2, 4 }, Y(mic, "I[µ"));
+                Lang lang = Get<Lang>(form, "_lang");
+                Assert.Equal(new[] { 0.5, 0.5 }, mic.Curves[lang.ReadString("frmChart", "beforeDis", "beforeDis")][0]);
+                Assert.Equal(new[] { 1.0, 1.0 }, mic.Curves[lang.ReadString("frmChart", "afterDis", "afterDis")][0]);
+
+                // Logger memory: the checked value columns over the time column.
+                Chart log = Plot("6");
+                double[][] u = log.Curves.Single(x => x.Key.Contains("LOGGER_U")).Value;
+                Assert.Equal(new[] { new ZedGraph.XDate(2024, 1, 1, 10, 0, 0).XLDate, new ZedGraph.XDate(2024, 1, 1, 10, 0, 1).XLDate }, u[0]);
+                Assert.Equal(new[] { 230.5, 229 }, u[1]);
             });
         }
 

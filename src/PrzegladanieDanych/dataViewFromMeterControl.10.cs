@@ -86,6 +86,7 @@ namespace Reader5.PrzegladanieDanych
             IrmSeries5.dataY = Irr5.ToArray();
             IrmSeries6.dataY = Irr6.ToArray();
             IrmSeries4.dataY = Irr4.ToArray();
+            IrmSeries3.dataY = Irr3.ConvertAll(d => d.ToOADate()).ToArray();
             // All five curves share the date series as their x axis. The date series is also
             // passed separately as the axis source and is not itself added to the list of curves.
             IrmSeries1.xCoordinate = IrmSeries3;

@@ -514,9 +514,9 @@ namespace Reader5.PrzegladanieDanych.LOGGER
                                     }
                                 }
 
-                                // The unit comes from the first selected row. This assumes at
-                                // least one row is selected, even when all rows are plotted.
-                                string unit_prefix = BraroraUnit.ParseUnitFromValue(dgv.SelectedRows[0].Cells[selectedColumns[i]].Value.ToString()).ToString();
+                                // The unit comes from the first selected row, or from the
+                                // current row when the grid selects cells and has no selected rows.
+                                string unit_prefix = BraroraUnit.ParseUnitFromValue((dgv.SelectedRows.Count > 0 ? dgv.SelectedRows[0] : dgv.CurrentRow).Cells[selectedColumns[i]].Value.ToString()).ToString();
                                 if (unit_prefix.Length > 0 && unit_prefix != "NaN")
                                 {
                                     normalized.text += " [" + unit_prefix + "]";
