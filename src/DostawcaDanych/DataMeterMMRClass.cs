@@ -457,7 +457,7 @@ namespace Reader5.DostawcaDanych
         /// With isEvaluate, -1, 0 and 1 map to BAD, "---" and GOOD, and any other value gives
         /// "---". Without it, 0 gives NO and any other value gives YES.
         /// </summary>
-        private string ParsingValue(int value, bool isEvaluate)
+        internal static string ParsingValue(int value, bool isEvaluate)
         {
             if (isEvaluate)
             {

@@ -21,21 +21,11 @@ namespace Reader5.PrzegladanieDanych
         internal delegate void DelegatSelectRowChange(int rowCount, int cellCount);
 
         /// <summary>
-        /// Tag of a column header cell: text keeps the &lt;sub&gt; markup for painting, whiteText is
-        /// the plain header, check marks a column for the logger plot.
+        /// Tag of a column header cell, as in the meter view, whose header painting serves here too.
         /// </summary>
-        internal class HeaderDataClass
+        internal class HeaderDataClass : dataViewFromMeterControl.HeaderDataClass
         {
-            internal string text;
-            internal string whiteText;
-            internal bool check;
-
-            internal HeaderDataClass(string text, bool check)
-            {
-                this.text = text;
-                this.whiteText = text.Replace("<sub>", null).Replace("</sub>", null);
-                this.check = check;
-            }
+            internal HeaderDataClass(string text, bool check) : base(text, check) { }
         }
 
         /// <summary>
@@ -49,93 +39,23 @@ namespace Reader5.PrzegladanieDanych
             Obwod3Fazy
         }
 
-        /// <summary>
-        /// Declaration order is the scale order; RangePlotMIC compares the values with &lt; and &gt;.
-        /// </summary>
-        private enum PrzedrostkiJednostek
-        {
-            p,
-            n,
-            µ,
-            m,
-            bez,
-            k,
-            M,
-            G,
-            T,
-            empty
-        }
-
         #region grid handlers
         private void dataGridView1_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
         {
-            PaintHeader(e, false);
+            dataViewFromMeterControl.PaintHeader(dataGridViewTests, e, showCheckBoxOnColumnHeader, false);
         }
 
         private void dataGridView1_CellPainting_forWinXP(object sender, DataGridViewCellPaintingEventArgs e)
         {
-            PaintHeader(e, true);
+            dataViewFromMeterControl.PaintHeader(dataGridViewTests, e, showCheckBoxOnColumnHeader, true);
         }
 
         /// <summary>
-        /// Paints a column header that carries a HeaderDataClass: its check box (only while
-        /// showCheckBoxOnColumnHeader is set) and its text with subscripts. Other cells keep the
-        /// default painting.
-        /// </summary>
-        private void PaintHeader(DataGridViewCellPaintingEventArgs e, bool winXP)
-        {
-            if (e.RowIndex != -1 || e.ColumnIndex < 0 || !(dataGridViewTests.Columns[e.ColumnIndex].HeaderCell.Tag is HeaderDataClass))
-                return;
-            HeaderDataClass header = (HeaderDataClass)dataGridViewTests.Columns[e.ColumnIndex].HeaderCell.Tag;
-
-            e.Paint(e.CellBounds, DataGridViewPaintParts.All & ~DataGridViewPaintParts.ContentForeground);
-            float xs = e.CellBounds.Left + 2;
-            if (showCheckBoxOnColumnHeader)
-            {
-                Rectangle box = new Rectangle(e.CellBounds.Left + 3, e.CellBounds.Top + (e.CellBounds.Height - 13) / 2, 13, 13);
-                if (winXP)
-                    ControlPaint.DrawCheckBox(e.Graphics, box, header.check ? ButtonState.Checked | ButtonState.Flat : ButtonState.Flat);
-                else
-                    CheckBoxRenderer.DrawCheckBox(e.Graphics, box.Location, header.check ? CheckBoxState.CheckedNormal : CheckBoxState.UncheckedNormal);
-                xs = box.Right + 3;
-            }
-
-            // Odd parts of the split are the subscripts: "U<sub>L</sub>N" gives "U", "L", "N".
-            string[] parts = header.text.Split(new string[] { "<sub>", "</sub>" }, StringSplitOptions.None);
-            float ys = e.CellBounds.Top + (e.CellBounds.Height - e.Graphics.MeasureString(header.whiteText, e.CellStyle.Font).Height) / 2;
-            using (Brush brush = new SolidBrush(e.CellStyle.ForeColor))
-            using (Font subFont = new Font(e.CellStyle.Font.FontFamily, Math.Max(e.CellStyle.Font.Size - 2, 1)))
-            {
-                for (int i = 0; i < parts.Length; i++)
-                {
-                    Font font = i % 2 == 1 ? subFont : e.CellStyle.Font;
-                    e.Graphics.DrawString(parts[i], font, brush, xs, ys + (i % 2 == 1 ? 4 : 0));
-                    xs += e.Graphics.MeasureString(parts[i], font).Width - 1;
-                }
-            }
-            e.Handled = true;
-        }
-
-        /// <summary>
-        /// Attached for non-PAT meters: a left click on a column header selects the column's cells
-        /// (all rows in full-row mode), on a row header the row. Ctrl keeps the earlier selection.
+        /// Attached for non-PAT meters: header clicks select a column or row (see the meter view).
         /// </summary>
         private void dataGridView1_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
         {
-            if (e.Button != MouseButtons.Left || (e.RowIndex > -1) == (e.ColumnIndex > -1))
-                return;
-            if ((ModifierKeys & Keys.Control) == 0)
-                dataGridViewTests.ClearSelection();
-            if (e.RowIndex == -1)
-            {
-                foreach (DataGridViewRow gridRow in dataGridViewTests.Rows)
-                    gridRow.Cells[e.ColumnIndex].Selected = true;
-            }
-            else
-            {
-                foreach (DataGridViewCell cell in dataGridViewTests.Rows[e.RowIndex].Cells)
-                    cell.Selected = cell.Visible;
-            }
+            dataViewFromMeterControl.SelectHeaderLine(dataGridViewTests, e);
         }
 
         private void kryptonButtonMinus_Click(object sender, EventArgs e)

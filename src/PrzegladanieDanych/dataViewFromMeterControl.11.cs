@@ -16,6 +16,24 @@ using System.Windows.Forms.VisualStyles;
 
 namespace Reader5.PrzegladanieDanych
 {
+    /// <summary>
+    /// Unit prefixes of both data views. Declaration order is the scale order; RangePlotMIC
+    /// compares the values with &lt; and &gt;.
+    /// </summary>
+    internal enum PrzedrostkiJednostek
+    {
+        p,
+        n,
+        µ,
+        m,
+        bez,
+        k,
+        M,
+        G,
+        T,
+        empty
+    }
+
     internal partial class dataViewFromMeterControl : UserControl
     {
         /// <summary>
@@ -47,48 +65,31 @@ namespace Reader5.PrzegladanieDanych
             Obwod3Fazy
         }
 
-        /// <summary>
-        /// Declaration order is the scale order; RangePlotMIC compares the values with &lt; and &gt;.
-        /// </summary>
-        private enum PrzedrostkiJednostek
-        {
-            p,
-            n,
-            µ,
-            m,
-            bez,
-            k,
-            M,
-            G,
-            T,
-            empty
-        }
-
         #region grid handlers
         private void dataGridView1_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
         {
-            PaintHeader(e, false);
+            PaintHeader(dataGridView1, e, showCheckBoxOnColumnHeader, false);
         }
 
         private void dataGridView1_CellPainting_forWinXP(object sender, DataGridViewCellPaintingEventArgs e)
         {
-            PaintHeader(e, true);
+            PaintHeader(dataGridView1, e, showCheckBoxOnColumnHeader, true);
         }
 
         /// <summary>
-        /// Paints a column header that carries a HeaderDataClass: its check box (only while
-        /// showCheckBoxOnColumnHeader is set) and its text with subscripts. Other cells keep the
-        /// default painting.
+        /// Paints a column header of grid that carries a HeaderDataClass: its check box (only while
+        /// showCheckBox is set) and its text with subscripts. Other cells keep the default
+        /// painting. Both data views paint their headers with it.
         /// </summary>
-        private void PaintHeader(DataGridViewCellPaintingEventArgs e, bool winXP)
+        internal static void PaintHeader(DataGridView grid, DataGridViewCellPaintingEventArgs e, bool showCheckBox, bool winXP)
         {
-            if (e.RowIndex != -1 || e.ColumnIndex < 0 || !(dataGridView1.Columns[e.ColumnIndex].HeaderCell.Tag is HeaderDataClass))
+            if (e.RowIndex != -1 || e.ColumnIndex < 0 || !(grid.Columns[e.ColumnIndex].HeaderCell.Tag is HeaderDataClass))
                 return;
-            HeaderDataClass header = (HeaderDataClass)dataGridView1.Columns[e.ColumnIndex].HeaderCell.Tag;
+            HeaderDataClass header = (HeaderDataClass)grid.Columns[e.ColumnIndex].HeaderCell.Tag;
 
             e.Paint(e.CellBounds, DataGridViewPaintParts.All & ~DataGridViewPaintParts.ContentForeground);
             float xs = e.CellBounds.Left + 2;
-            if (showCheckBoxOnColumnHeader)
+            if (showCheckBox)
             {
                 Rectangle box = new Rectangle(e.CellBounds.Left + 3, e.CellBounds.Top + (e.CellBounds.Height - 13) / 2, 13, 13);
                 if (winXP)
@@ -114,24 +115,30 @@ namespace Reader5.PrzegladanieDanych
             e.Handled = true;
         }
 
-        /// <summary>
-        /// Attached only in cell-selection mode: a left click on a column header selects the
-        /// column's cells, on a row header the row's visible cells. Ctrl keeps the earlier selection.
-        /// </summary>
         private void dataGridView1_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            SelectHeaderLine(dataGridView1, e);
+        }
+
+        /// <summary>
+        /// Attached only in cell-selection mode (in both data views): a left click on a column
+        /// header selects the column's cells, on a row header the row's visible cells. Ctrl keeps
+        /// the earlier selection.
+        /// </summary>
+        internal static void SelectHeaderLine(DataGridView grid, DataGridViewCellMouseEventArgs e)
         {
             if (e.Button != MouseButtons.Left || (e.RowIndex > -1) == (e.ColumnIndex > -1))
                 return;
             if ((ModifierKeys & Keys.Control) == 0)
-                dataGridView1.ClearSelection();
+                grid.ClearSelection();
             if (e.RowIndex == -1)
             {
-                foreach (DataGridViewRow row in dataGridView1.Rows)
+                foreach (DataGridViewRow row in grid.Rows)
                     row.Cells[e.ColumnIndex].Selected = true;
             }
             else
             {
-                foreach (DataGridViewCell cell in dataGridView1.Rows[e.RowIndex].Cells)
+                foreach (DataGridViewCell cell in grid.Rows[e.RowIndex].Cells)
                     cell.Selected = cell.Visible;
             }
         }
@@ -447,34 +454,11 @@ namespace Reader5.PrzegladanieDanych
         #endregion
 
         /// <summary>
-        /// With isEvaluate, -1, 0 and 1 map to BAD, "---" and GOOD, and any other value gives
-        /// "---". Without it, 0 gives NO and any other value gives YES.
+        /// Verdict (isEvaluate) or yes/no text of a value, by the MMR reader's rule.
         /// </summary>
         private string ParsingValue(int value, bool isEvaluate)
         {
-            if (isEvaluate)
-            {
-                switch (value)
-                {
-                    case -1:
-                        return "BAD";
-                    case 0:
-                        return "---";
-                    case 1:
-                        return "GOOD";
-                    default:
-                        break;
-                }
-            }
-            else
-            {
-                if (value == 0)
-                    return "NO";
-                else
-                    return "YES";
-            }
-
-            return "---";
+            return DataMeterMMRClass.ParsingValue(value, isEvaluate);
         }
 
         /// <summary>
