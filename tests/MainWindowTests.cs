@@ -153,6 +153,7 @@ namespace Reader5.Tests
         public void Language_switch_reopens_the_file_in_the_new_language_and_is_kept()
         {
             string file = DataFileTests.MakeDb(Support.TempDir(), "a.mmr", "mmr.sql");
+            new ClassSetting().AddValue("currentLanguage", "en", true);
             Window(form =>
             {
                 form.OpenFile_Action(file);
@@ -160,6 +161,7 @@ namespace Reader5.Tests
                 KryptonContextMenuRadioButton polish = menuLanguage.Items.OfType<KryptonContextMenuRadioButton>().Single(i => (string)i.Tag == "Reader5.Lang.lang_pl.xml");
                 Control before = View(form);
                 polish.PerformClick();
+                Assert.Equal(new[] { "Reader5.Lang.lang_pl.xml" }, menuLanguage.Items.OfType<KryptonContextMenuRadioButton>().Where(i => i.Checked).Select(i => (string)i.Tag));
                 Assert.Equal("pl", Get<Lang>(form, "_lang").WczytajJezyk());
                 Assert.NotSame(before, View(form));
                 Assert.Equal(file, form.plikDanych.filePath);
@@ -171,14 +173,24 @@ namespace Reader5.Tests
         }
 
         [Fact]
-        public void About_opens_its_window_and_exit_closes_the_main_window()
+        public void About_opens_its_window_update_offers_only_a_newer_version_and_exit_closes_the_main_window()
         {
+            string feed = Path.Combine(Support.TempDir(), "feed.txt");
             Window(form =>
             {
                 Get<KryptonContextMenuItem>(form, "MenuAbout").PerformClick();
                 Form about = Application.OpenForms.OfType<AboutForm>().Single();
-                Assert.Contains(Application.ProductVersion, string.Join(" ", Support.AllTexts(about)));
+                Assert.Contains(typeof(ReaderForm).Assembly.GetCustomAttribute<AssemblyInformationalVersionAttribute>().InformationalVersion, string.Join(" ", Support.AllTexts(about)));
                 about.Close();
+                Environment.SetEnvironmentVariable("READER5_UPDATE_FEED", feed);
+                try
+                {
+                    File.WriteAllText(feed, "<version>9.2.0</version>");
+                    Assert.Contains(Support.WithDialogs(() => Get<KryptonContextMenuItem>(form, "menuUpdate").PerformClick()), s => s.Contains("\nA newer version is available."));
+                    File.WriteAllText(feed, "0.9");
+                    Assert.Contains(Support.WithDialogs(() => Get<KryptonContextMenuItem>(form, "menuUpdate").PerformClick()), s => s.Contains("No newer version is available."));
+                }
+                finally { Environment.SetEnvironmentVariable("READER5_UPDATE_FEED", null); }
                 bool closed = false;
                 form.FormClosed += (s, e) => closed = true;
                 Get<ButtonSpecAppMenu>(form, "buttonMenuCloseApplication").PerformClick();

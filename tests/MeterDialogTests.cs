@@ -52,6 +52,8 @@ namespace Reader5.Tests
             public Action<frmReadFromMeter> Script;
             public List<string> PinsAsked = new List<string>();
             public Exception Error;
+            /// <summary>Message boxes that ask are answered No instead of Yes.</summary>
+            public bool No;
 
             public List<string> Seen = new List<string>();
 
@@ -99,7 +101,7 @@ namespace Reader5.Tests
                 }
                 else
                 {
-                    Button yes = Support.All<Button>(f).FirstOrDefault(b => b.Text.Replace("&", "") == "Yes" || b.Text.Replace("&", "") == "OK");
+                    Button yes = Support.All<Button>(f).FirstOrDefault(b => b.Text.Replace("&", "") == (No ? "No" : "Yes") || b.Text.Replace("&", "") == "OK");
                     if (yes != null) yes.PerformClick(); else f.Close();
                 }
             }
@@ -406,7 +408,7 @@ namespace Reader5.Tests
         }
 
         [Fact]
-        public void Update_page_downloads_the_package_and_sends_its_files_to_the_meter()
+        public void Update_page_downloads_the_package_and_sends_its_files_to_the_meter_after_a_first_update_was_declined()
         {
             int port;
             System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
@@ -430,6 +432,7 @@ namespace Reader5.Tests
                         var context = server.GetContext();
                         asked.Add(context.Request.Url.Query);
                         byte[] body = context.Request.QueryString["version"] == "true" ? System.Text.Encoding.UTF8.GetBytes("2.0") : zip.ToArray();
+                        context.Response.ContentLength64 = body.Length;
                         context.Response.OutputStream.Write(body, 0, body.Length);
                         context.Response.Close();
                     }
@@ -441,10 +444,30 @@ namespace Reader5.Tests
             {
                 WithMeters(dir =>
                 {
-                    OnPage<Control>("PAT_850", "buttonUpdate", null, null);
-                    Assert.Equal(new[] { "?grupa=PAT_8xx_Software&version=true", "?grupa=PAT_8xx_Software" }, asked);
+                    Window(form =>
+                    {
+                        Lang lang = Get<Lang>(form, "_lang");
+                        Get<ReaderSettings>(form, "_readerSettings").DefaultOutputDirectory = Support.TempDir();
+                        Answers answers = new Answers();
+                        answers.Pins.Enqueue("1234");
+                        answers.Pins.Enqueue("1234");
+                        answers.Script = dialog =>
+                        {
+                            FlowLayoutPanel list = Search(dialog, 2);
+                            // The meter's software is newer than the server's: the question is answered No, back to the list.
+                            answers.No = true;
+                            answers.Click(list, "Newer", "buttonUpdate", lang);
+                            answers.Do(() => Assert.True(Support.WaitFor(() => Page<Reader5.SendStructure.UpdateMeterControl>(dialog) == null), "the declined update did not go back"));
+                            answers.No = false;
+                            answers.Click(list, "PAT_850", "buttonUpdate", lang);
+                            answers.Do(() => Assert.True(Support.WaitFor(() => !dialog.Visible), "the dialog did not close after sending"));
+                        };
+                        answers.Run(() => Get<KryptonRibbonGroupButton>(form, "buttonReadFromMeter").PerformClick());
+                    });
+                    Assert.Equal(new[] { "?grupa=PAT_8xx_Software&version=true", "?grupa=PAT_8xx_Software&version=true", "?grupa=PAT_8xx_Software" }, asked);
                     Assert.Equal("firmware", MeterFileText(Path.Combine(dir, "upd.xml"), "/update\\fw.bin"));
-                }, ("upd.xml", Meter("PAT_850", "1234", "<Supports>ConfigOfFiles</Supports>" + Files(("UPTR", "/update", ""))).Replace("<Meter ", "<Meter Software=\"1.0\" ")));
+                }, ("upd.xml", Meter("PAT_850", "1234", "<Supports>ConfigOfFiles</Supports>" + Files(("UPTR", "/update", ""))).Replace("<Meter ", "<Meter Software=\"1.0\" ")),
+                   ("newer.xml", Meter("PAT_850", "1234", "<Supports>ConfigOfFiles</Supports>" + Files(("UPTR", "/update", "")), "S2").Replace("Name=\"PAT_850\"", "Name=\"Newer\" Software=\"3.0\"")));
             }
             finally
             {

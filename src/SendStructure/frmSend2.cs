@@ -478,6 +478,7 @@ namespace Reader5.SendStructure
 
                 System.Net.WebResponse tempResponseVersion = tempRequestVersion.GetResponse();
                 String tempServerVersion = new System.IO.StreamReader(tempResponseVersion.GetResponseStream(), System.Text.Encoding.UTF8).ReadToEnd();
+                tempResponseVersion.Close();
 
                 String tempMeterVersion = _selectedMeter.BasicInformation.SoftwareVersion;
 

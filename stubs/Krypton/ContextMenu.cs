@@ -12,6 +12,8 @@ namespace ComponentFactory.Krypton.Toolkit
     {
         public bool Visible { get; set; } = true;
         public object Tag { get; set; }
+        /// <summary>The collection the item was added to; its radio buttons form one group.</summary>
+        internal System.Collections.IList Owner;
         internal abstract IEnumerable<ToolStripItem> CreateItems();
 
         internal static ContextMenuStrip CreateStrip(IEnumerable<KryptonContextMenuItemBase> items)
@@ -63,6 +65,7 @@ namespace ComponentFactory.Krypton.Toolkit
         public void PerformClick()
         {
             if (!Enabled) return;
+            if (Owner != null) foreach (object o in Owner) if (o is KryptonContextMenuRadioButton r) r.Checked = false;
             Checked = true;
             Click?.Invoke(this, EventArgs.Empty);
         }

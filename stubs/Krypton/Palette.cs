@@ -127,7 +127,11 @@ namespace ComponentFactory.Krypton.Toolkit
         public void AddRange(T[] items) { foreach (T item in items) Add(item); }
         public int IndexOf(object item) => item is T t ? base.IndexOf(t) : -1;
         internal System.Collections.Generic.List<TOut> ConvertAll<TOut>(Func<T, TOut> convert) => new System.Collections.Generic.List<T>(this).ConvertAll(i => convert(i));
-        protected override void InsertItem(int index, T item) { base.InsertItem(index, item); Changed?.Invoke(); }
+        protected override void InsertItem(int index, T item)
+        {
+            if (item is KryptonContextMenuItemBase menuItem) menuItem.Owner = this;
+            base.InsertItem(index, item); Changed?.Invoke();
+        }
         protected override void RemoveItem(int index) { base.RemoveItem(index); Changed?.Invoke(); }
         protected override void SetItem(int index, T item) { base.SetItem(index, item); Changed?.Invoke(); }
         protected override void ClearItems() { base.ClearItems(); Changed?.Invoke(); }
