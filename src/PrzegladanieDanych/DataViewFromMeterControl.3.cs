@@ -39,7 +39,8 @@ namespace Reader5.PrzegladanieDanych
                 dataGridView1.Columns[i].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
                 // The width fits cell contents only, header excluded, plus 15 pixels of padding.
                 // Header height is adjusted after the loop.
-                dataGridView1.Columns[i].Width = dataGridView1.Columns[i].GetPreferredWidth(DataGridViewAutoSizeColumnMode.AllCellsExceptHeader, false) + 15;
+                dataGridView1.AutoResizeColumn(i, DataGridViewAutoSizeColumnMode.AllCellsExceptHeader);
+                dataGridView1.Columns[i].Width += 15;
 
             }
             dataGridView1.AutoResizeColumnHeadersHeight();

@@ -627,7 +627,7 @@ namespace Reader5.PrzegladanieDanych
                     for (int i = 0; i < this.dataGridViewTests.Columns.Count; i++)
                     {
                         if (this.dataGridViewTests.Columns[i].Visible)
-                            startWidth += this.dataGridViewTests.Columns[i].GetPreferredWidth(DataGridViewAutoSizeColumnMode.AllCells, true);
+                            startWidth += this.dataGridViewTests.Columns[i].Width;
                     }
                     // The grid width is the sum of the preferred widths of the visible columns,
                     // plus the row headers, plus the margins. For example, columns of 100, 80 and

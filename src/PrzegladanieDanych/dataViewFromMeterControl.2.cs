@@ -143,7 +143,8 @@ namespace Reader5.PrzegladanieDanych
 
                                     // Widest displayed cell plus 15 pixels. AutoSizeMode None
                                     // keeps this width from being recalculated.
-                                    dataGridView1.Columns[i].Width = dataGridView1.Columns[i].GetPreferredWidth(DataGridViewAutoSizeColumnMode.DisplayedCells, false) + 15;
+                                    dataGridView1.AutoResizeColumn(i, DataGridViewAutoSizeColumnMode.DisplayedCells);
+                                    dataGridView1.Columns[i].Width += 15;
                                 }
                             }
 
@@ -211,7 +212,8 @@ namespace Reader5.PrzegladanieDanych
                                 dataGridView1.Columns[i].AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
 
 
-                                dataGridView1.Columns[i].Width = dataGridView1.Columns[i].GetPreferredWidth(DataGridViewAutoSizeColumnMode.AllCells, false) + 15;
+                                dataGridView1.AutoResizeColumn(i, DataGridViewAutoSizeColumnMode.AllCells);
+                                dataGridView1.Columns[i].Width += 15;
                             }
 
                             dataGridView1.AutoResizeColumnHeadersHeight();
@@ -315,7 +317,7 @@ namespace Reader5.PrzegladanieDanych
                                     dataGridView1.Columns[i].HeaderCell.Tag = new HeaderDataClass(s, false);
                                     dataGridView1.Columns[i].HeaderText = ((HeaderDataClass)dataGridView1.Columns[i].HeaderCell.Tag).whiteText;
 
-                                    dataGridView1.Columns[i].Width = dataGridView1.Columns[i].GetPreferredWidth(DataGridViewAutoSizeColumnMode.ColumnHeader, false);
+                                    dataGridView1.AutoResizeColumn(i, DataGridViewAutoSizeColumnMode.ColumnHeader);
                                     dataGridView1.AutoResizeColumn(i);
                                 }
                             }
@@ -342,7 +344,8 @@ namespace Reader5.PrzegladanieDanych
                                     dataGridView1.Columns[i].HeaderText = ((HeaderDataClass)dataGridView1.Columns[i].HeaderCell.Tag).whiteText;
                                     dataGridView1.Columns[i].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
 
-                                    dataGridView1.Columns[i].Width = dataGridView1.Columns[i].GetPreferredWidth(DataGridViewAutoSizeColumnMode.DisplayedCells, false) + 15;
+                                    dataGridView1.AutoResizeColumn(i, DataGridViewAutoSizeColumnMode.DisplayedCells);
+                                    dataGridView1.Columns[i].Width += 15;
 
                                 }
                             }
