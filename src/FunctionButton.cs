@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace Reader5
@@ -13,6 +14,14 @@ namespace Reader5
         public FunctionButton()
         {
             SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw, true);
+            // Sized from its text like a button, so the gallery's AutoSize columns give it room.
+            AutoSize = true;
+        }
+
+        /// <summary>The painted text (without its sub tags) with a button's margin round it.</summary>
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            return TextRenderer.MeasureText(Text.Replace("<sub>", null).Replace("</sub>", null), Font) + new Size(10, 10);
         }
 
         public bool Checked
