@@ -48,6 +48,10 @@ namespace Reader5.Tests
             return texts;
         }
 
+        /// <summary>Width of the column's longest value as the grid's font draws it.</summary>
+        internal static int Longest(DataGridView grid, DataGridViewColumn c) =>
+            grid.Rows.Cast<DataGridViewRow>().Max(r => TextRenderer.MeasureText(Convert.ToString(r.Cells[c.Index].FormattedValue), grid.Font).Width);
+
         [Fact]
         public void Each_file_type_opens_in_its_view_with_its_tree()
         {
@@ -108,8 +112,14 @@ namespace Reader5.Tests
                 FunctionButton first = gallery.Controls.OfType<FunctionButton>().Single();
                 Assert.Equal("LOGGER", first.Tag);
                 Assert.True(first.Checked);
+                // The button shows its whole name inside the gallery, so a user can see and click it.
+                Assert.True(first.Width >= TextRenderer.MeasureText(first.Text, first.Font).Width && first.Height > 0, first.Bounds.ToString());
+                Assert.True(gallery.ClientRectangle.Contains(first.Bounds), gallery.ClientRectangle + " " + first.Bounds);
                 DataGridView grid = Get<KryptonDataGridView>(view, "dataGridView1");
                 Assert.Equal(2, grid.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
+                // Each shown column is as wide as its longest value.
+                foreach (DataGridViewColumn c in grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible))
+                    Assert.True(c.Width >= Longest(grid, c), c.Name + " " + c.Width);
 
                 KryptonRibbonGroupButton showAll = Get<KryptonRibbonGroupButton>(form, "buttonShowAllFunction");
                 showAll.PerformClick();

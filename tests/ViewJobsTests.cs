@@ -451,6 +451,12 @@ namespace Reader5.Tests
                 KryptonButton pictures = Get<KryptonButton>(view, "buttonImages");
                 Assert.False(pictures.Visible);
                 DataGridView tests = Get<KryptonDataGridView>(view, "dataGridViewTests");
+                // The list is wide enough to show each of its columns as wide as its longest value.
+                foreach (DataGridViewColumn c in tests.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible))
+                {
+                    Rectangle r = tests.GetColumnDisplayRectangle(c.Index, false);
+                    Assert.True(Math.Min(r.Right, tests.ClientSize.Width) - r.X >= Longest(tests, c), c.Name + " " + r + " in " + tests.ClientSize);
+                }
                 tests.CurrentCell = tests.Rows[1].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
                 Assert.True(pictures.Visible);
                 List<Size> shown = null;
