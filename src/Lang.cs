@@ -114,6 +114,7 @@ namespace Reader5
             {
                 ribbon.RibbonAppButton.AppButtonText = ReadString(section, "buttonStart", ribbon.RibbonAppButton.AppButtonText);
                 foreach (object item in ribbon.RibbonAppButton.AppButtonMenuItems) TranslateMenuItem(item, section);
+                foreach (ButtonSpecAppMenu spec in ribbon.RibbonAppButton.AppButtonSpecs) spec.Text = ReadString(section, spec.Tag as string ?? spec.Text, spec.Text);
                 foreach (KryptonRibbonTab tab in ribbon.RibbonTabs)
                 {
                     tab.Text = ReadString(section, tab.Tag as string, tab.Text);

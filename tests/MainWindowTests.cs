@@ -181,7 +181,9 @@ namespace Reader5.Tests
                 about.Close();
                 bool closed = false;
                 form.FormClosed += (s, e) => closed = true;
-                Get<ButtonSpecAppMenu>(form, "buttonMenuCloseApplication").PerformClick();
+                ButtonSpecAppMenu exit = Get<ButtonSpecAppMenu>(form, "buttonMenuCloseApplication");
+                Assert.Equal(Get<Lang>(form, "_lang").ReadString("ReaderForm", "buttonMenuCloseApplication", "?"), exit.Text);
+                exit.PerformClick();
                 Assert.True(closed);
             });
         }
