@@ -112,6 +112,7 @@ namespace Reader5.Tests
             Window(form =>
             {
                 Control view = Show(form, Mmr(), "4");
+                Lang lang = Get<Lang>(form, "_lang");
                 List<string> headers = VisibleHeaders(Get<KryptonDataGridView>(view, "dataGridView1"));
                 string ribbon = Path.Combine(dir, "ribbon.xlsx"), menu = Path.Combine(dir, "menu.xlsx");
                 SavingTo(ribbon, () => Button(form, "buttonExcel").PerformClick());
@@ -124,7 +125,7 @@ namespace Reader5.Tests
                         Assert.Equal(headers, Enumerable.Range(1, headers.Count).Select(c => sheet.Cell(3, c).GetString()).ToList());
                         Assert.Equal("12.1 mΩ", sheet.Cell(4, 1).GetString());
                         Assert.Equal("12.3 mΩ", sheet.Cell(5, 1).GetString());
-                        Assert.Equal(5d, sheet.Cell(4, headers.IndexOf("Interval") + 1).GetDouble());
+                        Assert.Equal(5d, sheet.Cell(4, headers.IndexOf(lang.ReadString("MMRColumnName", "Interval", "?")) + 1).GetDouble());
                     }
 
                 Control clientView = Show(form, client, "3");
@@ -135,7 +136,7 @@ namespace Reader5.Tests
                     IXLWorksheet sheet = book.Worksheets.First();
                     List<string> row1 = sheet.Row(1).CellsUsed().Select(c => c.GetString()).ToList();
                     List<string> row2 = sheet.Row(2).Cells(1, row1.Count).Select(c => c.GetString()).ToList();
-                    Assert.Equal(new[] { "Path", "ValueRPE", "ValueRISO" }, row1.Skip(row1.Count - 3));
+                    Assert.Equal(new[] { "Path", "ValueRPE", "ValueRISO" }.Select(k => lang.ReadString("PAT815Tests", k, "?")), row1.Skip(row1.Count - 3));
                     Assert.Contains(Get<KryptonTreeView>(clientView, "treeView").SelectedNode.FullPath, row2);
                     Assert.Contains(row2, s => s.Contains("0.05 Ω"));
                     Assert.Contains(row2, s => s.Contains("500 V"));
