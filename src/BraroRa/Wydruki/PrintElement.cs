@@ -74,8 +74,8 @@ namespace BraroRa.Wydruki
             pageCount = 0;
             this.parametry.currentElementIndex = 0;
             // Page-range handling is applied only to real printing; preview always renders every
-            // page.
-            this.isPreview = e.PrintAction == PrintAction.PrintToPreview;
+            // page. The controller tells a preview, since Mono leaves e.PrintAction unset.
+            this.isPreview = PrintController.IsPreview;
             if (this.isPreview)
             {
                 // lastPage is reset only for preview, so a real print keeps the count from the
