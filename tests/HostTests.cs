@@ -228,7 +228,7 @@ namespace Reader5.Tests
         }
 
         [Fact]
-        public void Tree_map_print_asks_for_the_printer_and_previews_the_client_tree()
+        public void Tree_map_print_asks_for_the_printer_previews_the_client_tree_and_prints_it()
         {
             Klient klient = new Klient("1", "Tree client", "Client", "Main St 1", "Town", "00-001");
             StructureElement building = new StructureElement(null, "B1", "Building", "Building", "BLD") { children = new List<StructureElement>() };
@@ -237,6 +237,8 @@ namespace Reader5.Tests
             klient.elementy.Add(building);
             List<string> asked = new List<string>();
             string printer = null;
+            string[] before = ViewJobsTests.PrintedPdfs();
+            Bitmap page = null;
             Support.Ui(() =>
             {
                 KryptonManager manager = new KryptonManager();
@@ -245,14 +247,17 @@ namespace Reader5.Tests
                 try
                 {
                     var shown = ViewJobsTests.Preview(() => Reader5.Wydruki.classTreeMapPrinter.Print(owner, klient, key => { asked.Add(key); return new List<string> { key + " point" }; }, "en", manager),
-                        other: d => printer = ViewJobsTests.PrintWith(d));
+                        f => Get<KryptonRibbonGroupButton>(f, "buttonPrint").PerformClick(), d => printer = ViewJobsTests.PrintWith(d));
                     Assert.Equal(1, shown.pages);
                     Assert.False(ViewJobsTests.Blank(shown.page));
+                    page = shown.page;
                 }
                 finally { owner.Close(); owner.Dispose(); }
             });
             Assert.Equal("PDF", printer);
             Assert.Contains("R2", asked);
+            // Printed from the preview: the map's client, boxes and point counts where the preview has them.
+            ViewJobsTests.PrintedAsPreviewed(before, page, klient.Name, "Building", "Room R1", "Room R2", "x 1");
         }
 
         /// <summary>The meter file's element once the stand-in has saved it, else null.</summary>

@@ -144,7 +144,7 @@ namespace Reader5.Tests
         }
 
         /// <summary>PDFs the PDF printer (cups-pdf) has written so far.</summary>
-        static string[] PrintedPdfs() =>
+        internal static string[] PrintedPdfs() =>
             new[] { Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF"), "/var/spool/cups-pdf/ANONYMOUS" }
                 .Where(Directory.Exists).SelectMany(d => Directory.GetFiles(d, "*.pdf")).ToArray();
 
@@ -183,6 +183,30 @@ namespace Reader5.Tests
             return (pages, page, seen);
         }
 
+        /// <summary>
+        /// Waits for the PDF printed since before and checks its first page against the preview's:
+        /// it holds each word of texts, and each of its words (pdftotext -bbox, in points) lies where
+        /// the preview page, in hundredths of an inch, has ink. Returns the PDF.
+        /// </summary>
+        internal static string PrintedAsPreviewed(string[] before, Bitmap preview, params string[] texts)
+        {
+            Assert.True(System.Threading.SpinWait.SpinUntil(() => PrintedPdfs().Except(before).Any(), 60000), "no PDF printed");
+            string pdf = PrintedPdfs().Except(before).Single();
+            Assert.True(System.Threading.SpinWait.SpinUntil(() => File.ReadAllText(pdf, System.Text.Encoding.GetEncoding(28591)).Contains("%%EOF"), 10000));
+            var pdftotext = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "-bbox -f 1 -l 1 \"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
+            var words = System.Text.RegularExpressions.Regex.Matches(pdftotext.StandardOutput.ReadToEnd(), "<word xMin=\"(.+?)\" yMin=\"(.+?)\" xMax=\"(.+?)\" yMax=\"(.+?)\">(.*?)</word>")
+                .Cast<System.Text.RegularExpressions.Match>().Select(m => (text: System.Net.WebUtility.HtmlDecode(m.Groups[5].Value),
+                    box: Rectangle.FromLTRB(At(m, 1), At(m, 2), At(m, 3), At(m, 4)))).ToList();
+            foreach (string text in texts.SelectMany(t => t.Split(' ')))
+                Assert.True(words.Any(w => w.text.Contains(text)), "\"" + text + "\" not printed");
+            foreach (var w in words.Where(w => new Rectangle(Point.Empty, preview.Size).Contains(w.box)))
+                Assert.True(Enumerable.Range(w.box.X, w.box.Width).Any(x => Enumerable.Range(w.box.Y, w.box.Height).Any(y => preview.GetPixel(x, y).GetBrightness() < 0.9f)),
+                    "\"" + w.text + "\" printed at " + w.box + " where the preview has nothing");
+            return pdf;
+        }
+
+        static int At(System.Text.RegularExpressions.Match m, int i) => (int)(double.Parse(m.Groups[i].Value, System.Globalization.CultureInfo.InvariantCulture) * 100 / 72);
+
         /// <summary>Answers the print dialog with the printer it offers and returns that printer's name.</summary>
         internal static string PrintWith(Form dialog)
         {
@@ -209,6 +233,8 @@ namespace Reader5.Tests
             string client = DataFileTests.MakeDb(Support.TempDir(), "a.client", "client.sql");
             string[] before = PrintedPdfs();
             int pages = 0;
+            Bitmap firstPage = null;
+            string title = null;
             Window(form =>
             {
                 Show(form, mmr, "4");
@@ -230,8 +256,10 @@ namespace Reader5.Tests
                     previous = control.StartPage;
                     Get<KryptonRibbonGroupButton>(f, "buttonPrint").PerformClick();
                 }, d => printer = PrintWith(d));
-                Assert.Contains(meter.seen, s => s.Contains(Get<Lang>(form, "_lang").ReadString("frmPrintTitle", "defaultTitle", "defaultTitle")));
+                title = Get<Lang>(form, "_lang").ReadString("frmPrintTitle", "defaultTitle", "defaultTitle");
+                Assert.Contains(meter.seen, s => s.Contains(title));
                 pages = meter.pages;
+                firstPage = meter.page;
                 Assert.True(pages > 1, pages + " pages");
                 Assert.False(Blank(meter.page));
                 Assert.True(zoomed > 1 && unzoomed < 1, zoomed + " then " + unzoomed);
@@ -243,10 +271,9 @@ namespace Reader5.Tests
                 Assert.Equal(1, fromClient.pages);
                 Assert.False(Blank(fromClient.page));
             });
-            // The printer got the whole document: a PDF of the previewed pages.
-            Assert.True(System.Threading.SpinWait.SpinUntil(() => PrintedPdfs().Except(before).Any(), 60000), "no PDF printed");
-            string pdf = PrintedPdfs().Except(before).Single();
-            Assert.True(System.Threading.SpinWait.SpinUntil(() => File.ReadAllText(pdf, System.Text.Encoding.GetEncoding(28591)).Contains("%%EOF"), 10000));
+            // The printer got the whole document: a PDF of the previewed pages, the first one with
+            // the title, the logger's bar and its first rows' values where the preview has them.
+            string pdf = PrintedAsPreviewed(before, firstPage, title, "Logger 1", "12.1 mΩ", "12.3 mΩ");
             Assert.Equal(pages, System.Text.RegularExpressions.Regex.Matches(File.ReadAllText(pdf, System.Text.Encoding.GetEncoding(28591)), @"/Type\s*/Page\b(?!s)").Count);
         }
 
