@@ -120,10 +120,6 @@ internal class PrintInstruction
 		// starts at the physical printable edge while the preview starts at the paper edge.
 		if (!preview)
 		{
-			// The printer's page is set to hundredths of an inch as points scaled by 0.72: Mono draws
-			// text on it in points whatever the display unit, 100/72 too large and too far.
-			kartka.Graphics.PageUnit = GraphicsUnit.Point;
-			kartka.Graphics.Transform = new System.Drawing.Drawing2D.Matrix(0.72f, 0f, 0f, 0.72f, 0f, 0f);
 			obszarZadruku.Offset(-Convert.ToInt32(parametry.ustawieniaDrukarki.DefaultPageSettings.HardMarginX), -Convert.ToInt32(parametry.ustawieniaDrukarki.DefaultPageSettings.HardMarginY));
 		}
 		kartka.Graphics.DrawLine(new Pen(Color.DarkGray), obszarZadruku.X, obszarZadruku.Bottom, obszarZadruku.Right, obszarZadruku.Bottom);
