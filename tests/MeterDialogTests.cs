@@ -270,8 +270,9 @@ namespace Reader5.Tests
                         });
                     };
                     answers.Run(() => Get<KryptonRibbonGroupButton>(form, "buttonReadFromMeter").PerformClick());
-                    // The overwrite question (its text is missing from the language file) was answered Yes.
-                    Assert.Contains(answers.Seen, s => s.Contains("|Yes|No"));
+                    // The overwrite question was answered Yes.
+                    string question = lang.ReadString("SendMemoryStructuresControl", "overwriteQuestion", "?").Split('{')[0];
+                    Assert.Contains(answers.Seen, s => s.Contains(question) && s.Contains("|Yes|No"));
                     Assert.Equal("limit=2\n", MeterFileText(Path.Combine(dir, "mmr.xml"), "settings.cfg"));
                 });
             }, ("mmr.xml", Meter("MMR_540", "1234", "<Supports>mt_EM</Supports>" + Files(("Setting", "settings.cfg", "limit=1\n"), ("LoggerSnapshot", "log.bin", "x")))));
