@@ -583,12 +583,7 @@ namespace Reader5.Wydruki
             // Drawing goes through the shared PrintInstruction page, so it must be set before
             // anything is printed.
             BraroRa.Wydruki.PrintInstruction.kartka = e;
-            // The printer's page in hundredths of an inch under Mono, as in BraroRaPrintDocument.
-            if (!isPreview && Environment.OSVersion.Platform == PlatformID.Unix)
-            {
-                e.Graphics.PageUnit = GraphicsUnit.Point;
-                e.Graphics.Transform = new System.Drawing.Drawing2D.Matrix(0.72f, 0f, 0f, 0.72f, 0f, 0f);
-            }
+            SetPrinterPageUnit(e.Graphics);
             PrintCurrentElement(e);
             e.HasMorePages = (parametry.currentElementIndex == 0);
         }

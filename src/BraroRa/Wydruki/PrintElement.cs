@@ -91,19 +91,24 @@ namespace BraroRa.Wydruki
         /// Metoda wywoływana na każdą drukowana stronę
         /// </summary>
         /// <param name="e"></param>
+        /// <summary>
+        /// Mono's libgdiplus draws text on the printer's page in points whatever the page unit,
+        /// 100/72 too large and too far, so there the page takes points scaled by 0.72, the
+        /// hundredths of an inch the layout uses.
+        /// </summary>
+        protected void SetPrinterPageUnit(Graphics graphics)
+        {
+            if (isPreview || Environment.OSVersion.Platform != PlatformID.Unix) return;
+            graphics.PageUnit = GraphicsUnit.Point;
+            graphics.Transform = new System.Drawing.Drawing2D.Matrix(0.72f, 0f, 0f, 0.72f, 0f, 0f);
+        }
+
         protected override void OnPrintPage(PrintPageEventArgs e)
         {
             // pageCount is one-based here: the first page printed gets pageNumber 1.
             pageCount++;
             PrintInstruction.kartka = e;
-            // Mono's libgdiplus draws text on the printer's page in points whatever the page unit,
-            // 100/72 too large and too far, so there the page takes points scaled by 0.72, the
-            // hundredths of an inch the layout uses.
-            if (!isPreview && Environment.OSVersion.Platform == PlatformID.Unix)
-            {
-                e.Graphics.PageUnit = GraphicsUnit.Point;
-                e.Graphics.Transform = new System.Drawing.Drawing2D.Matrix(0.72f, 0f, 0f, 0.72f, 0f, 0f);
-            }
+            SetPrinterPageUnit(e.Graphics);
             PrintInstruction.pageNumber = pageCount;
             PrintCurrentElement(e);
             PrintDemo();
