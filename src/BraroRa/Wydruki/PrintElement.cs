@@ -88,10 +88,6 @@ namespace BraroRa.Wydruki
             PrintInstruction.parametry = parametry;
         }
         /// <summary>
-        /// Metoda wywoływana na każdą drukowana stronę
-        /// </summary>
-        /// <param name="e"></param>
-        /// <summary>
         /// Mono's libgdiplus draws text on the printer's page in points whatever the page unit,
         /// 100/72 too large and too far, so there the page takes points scaled by 0.72, the
         /// hundredths of an inch the layout uses.
@@ -102,7 +98,10 @@ namespace BraroRa.Wydruki
             graphics.PageUnit = GraphicsUnit.Point;
             graphics.Transform = new System.Drawing.Drawing2D.Matrix(0.72f, 0f, 0f, 0.72f, 0f, 0f);
         }
-
+        /// <summary>
+        /// Metoda wywoływana na każdą drukowana stronę
+        /// </summary>
+        /// <param name="e"></param>
         protected override void OnPrintPage(PrintPageEventArgs e)
         {
             // pageCount is one-based here: the first page printed gets pageNumber 1.
@@ -136,7 +135,7 @@ namespace BraroRa.Wydruki
         {
             base.OnEndPrint(e);
             // Clearing the flag means a later job is treated as a real print until OnBeginPrint
-            // reads the new PrintAction.
+            // reads PrintController.IsPreview again.
             this.isPreview = false;
             // Includes discarded pages skipped before FromPage.
             lastPage = this.pageCount;
