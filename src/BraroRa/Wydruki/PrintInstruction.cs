@@ -579,7 +579,10 @@ internal class PrintInstruction
 		try
 		{
 			stream.Write(byteArray, 0, byteArray.Length);
-			result = (Image)new Bitmap((Stream)(object)stream);
+			using (Bitmap source = new Bitmap((Stream)(object)stream))
+			{
+				result = (Image)new Bitmap((Image)source);
+			}
 		}
 		finally
 		{
@@ -835,8 +838,8 @@ internal class PrintInstruction
 	internal static float PrintStaticTable2(List<DataGridViewColumn> ColumnsList, DataTable dataTable, Dictionary<string, string[]> PodpowiedziDoComboBox, float startX, float startY, float Width, float minimumRowHeight, int startRow, out int lastRow)
 	{
 		// The combo-box lookup is held in a static field only for the length of this call and is
-		// cleared afterwards, because the clear also empties the caller's dictionary.
-		podpowiedziDataGridComboBox = PodpowiedziDoComboBox;
+		// cleared afterwards; the field holds a copy, so the caller's dictionary stays intact.
+		podpowiedziDataGridComboBox = (PodpowiedziDoComboBox == null) ? null : new Dictionary<string, string[]>(PodpowiedziDoComboBox, PodpowiedziDoComboBox.Comparer);
 		float totalWidth = 0f;
 		float posY = startY;
 		float posX = startX;
