@@ -369,6 +369,7 @@ namespace BraroRa.Wydruki
 
             pageSetupDialog.PrinterSettings = parametry.ustawieniaDrukarki;
             pageSetupDialog.PageSettings = parametry.ustawieniaStrony;
+            Margins originalMargins = parametry.ustawieniaStrony.Margins;
 
             // In metric regions the page setup dialog treats margins as tenths of a millimetre, so
             // the stored hundredths of an inch are converted before the dialog opens.
@@ -381,6 +382,8 @@ namespace BraroRa.Wydruki
                 // EndPrint again.
                 printPreviewControl1.InvalidatePreview();
             }
+            else
+                parametry.ustawieniaStrony.Margins = originalMargins;
 
             pageSetupDialog.Dispose();
 
