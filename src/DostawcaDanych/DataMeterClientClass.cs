@@ -40,8 +40,12 @@ namespace Reader5.DostawcaDanych
 				return true;
 			else
 			{
-				this.cnn.Close();
-				this.cnn.Dispose();
+				if (this.cnn != null)
+				{
+					this.cnn.Close();
+					this.cnn.Dispose();
+					this.cnn = null;
+				}
 				SQLiteConnection.ClearAllPools();
 				SQLiteUnpassword.SQLiteUnpassword.Unpassword(_clientsFilePath, ReaderForm.AppExecutablePath);
 
@@ -86,6 +90,11 @@ namespace Reader5.DostawcaDanych
 				// The connection string requests an exclusive lock, so while this connection is
 				// open other connections cannot share the file; that is why Open clears the pools
 				// before the unpassword step touches it.
+				if (this.cnn != null)
+				{
+					this.cnn.Close();
+					this.cnn.Dispose();
+				}
 				this.cnn = new SQLiteConnection
 					("Data Source=\"" + _clientsFilePath.ToString() + "\";" + "Version=3;PRAGMA count_changes=OFF;PRAGMA temp_store=MEMORY;PRAGMA encoding = \"UTF-8\";" + "PRAGMA locking_mode = EXCLUSIVE;" + "UseUTF8Encoding=True;",
 					true);
@@ -108,8 +117,7 @@ namespace Reader5.DostawcaDanych
 		{
 			try
 			{
-				// Reopens the file and leaves it closed again on every path that returns, except
-				// when an exception is thrown after opening.
+				// Reopens the file and leaves it closed again on every path that returns.
 				if (this.OpenWithoutPassword(false))
 				{
 					SQLiteCommand cmdSetting = new SQLiteCommand
@@ -129,6 +137,8 @@ namespace Reader5.DostawcaDanych
 			}
 			catch (Exception)
 			{
+				if (this.cnn != null)
+					this.cnn.Close();
 				return false;
 			}
 		}
@@ -464,7 +474,7 @@ namespace Reader5.DostawcaDanych
 				ret = ExecuteTable(cmd);
 				// An existing Pictures table with no rows for the test gives null, the same result
 				// as a missing table.
-				if (ret.Rows.Count == 0)
+				if (ret == null || ret.Rows.Count == 0)
 					return null;
 				else
 					return ret;
