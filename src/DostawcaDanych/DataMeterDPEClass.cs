@@ -243,6 +243,7 @@ namespace Reader5.DostawcaDanych
                 cmd.Parameters.Add("@POM_Norma", OleDbType.LongVarWChar);
                 cmd.Parameters["@POM_Norma"].Value = "N14";
                 cmd.Parameters.Add("@POM_MIERNIK", OleDbType.LongVarWChar);
+                cmd.Parameters["@POM_MIERNIK"].Value = DBNull.Value;
 
                 foreach (KeyValuePair<string, List<DataMeterVAL5Class.newValue>> grupy in wiersz.dane)
                 {
