@@ -78,8 +78,10 @@ namespace Reader5.Tests
         public void Mmr_file_as_mmr_and_as_client_gives_devices_functions_and_logger_rows()
         {
             string dir = Support.TempDir();
-            string mmr = MakeDb(dir, "a.mmr", "mmr.sql");
-            string asClient = MakeDb(dir, "b.client", "mmr.sql", "CREATE TABLE Setting(SET_Key TEXT, SET_Value TEXT); INSERT INTO Setting VALUES('FileModel','MMR');");
+            // A device read before its object, and the object before its client.
+            string later = "INSERT INTO TREE VALUES(5,6,3,'M','Joint 2',3),(6,7,2,'O','Object 2',0),(7,-1,1,'C','Client 2',0);";
+            string mmr = MakeDb(dir, "a.mmr", "mmr.sql", later);
+            string asClient = MakeDb(dir, "b.client", "mmr.sql", later + "CREATE TABLE Setting(SET_Key TEXT, SET_Value TEXT); INSERT INTO Setting VALUES('FileModel','MMR');");
             Assert.True(new DataMeterClientClass(asClient, Support.English).isMMR());
             foreach (string file in new[] { mmr, asClient })
             {
@@ -88,6 +90,7 @@ namespace Reader5.Tests
                 List<TreeNode> nodes = Nodes(reader);
                 TreeMeter device = nodes.Select(n => (TreeMeter)n.Tag).Single(t => t.Text == "Joint 1");
                 Assert.Contains("R", reader.getFunctionList(device.ID, device));
+                Assert.Equal("Client 2", nodes.Single(n => n.Text == "Joint 2").Parent.Parent.Text);
                 TreeMeter logger = nodes.Select(n => (TreeMeter)n.Tag).Single(t => t.typ == treeTypElement.Logger);
                 Assert.Contains("LOGGER", reader.getFunctionList(logger.ID, logger));
                 DataTable rows = reader.GetData(logger, new[] { "LOGGER" });

@@ -243,10 +243,13 @@ namespace Reader5.DostawcaDanych
             // order. A child whose parent row is missing is dropped, because its key is removed
             // without being attached.
             List<string> keys = dictionaryTree.Keys.ToList();
-            // Every branch of the inner loop removes its key, so one pass over the keys empties
-            // the dictionary and the outer loop runs once.
+            // A key whose node is not yet in the tree is kept for the next pass; once a pass
+            // attaches nothing, the following pass removes the remaining keys.
+            bool attached = true;
             while (dictionaryTree.Count > 0)
             {
+                bool lastPass = !attached;
+                attached = false;
                 foreach (var key in keys)
                 {
                     TreeNode node;
@@ -270,10 +273,12 @@ namespace Reader5.DostawcaDanych
                                 findedNode[0].Nodes.Add(n);
                             }
                             dictionaryTree.Remove(key);
+                            attached = true;
                         }
                         else
                         {
-                            dictionaryTree.Remove(key);
+                            if (lastPass)
+                                dictionaryTree.Remove(key);
                         }
                     }
                     else
