@@ -348,8 +348,10 @@ namespace Reader5.Tests
                         Get<PATConfigurator.PAT10.pat10Configurator>(page, "_pat").Settings.meterSetting.uiPrinterSN = "SN2";
                         Get<KryptonButton>(page, "uploadButton").PerformClick();
                     });
-                Assert.Equal(new[] { "SN2" }, Setting(Path.Combine(dir, "pat10.xml"), "MeterSettings"));
-            }, ("pat10.xml", Meter("PATio820", "1234", "<Settings><Set Key=\"MeterSettings\"><R Id=\"SETUP_PRINTER\">SN1</R></Set></Settings>")));
+                // The flags left unedited go back as the meter sent them.
+                Assert.Equal(new[] { "SN2", "True", "False" }, Setting(Path.Combine(dir, "pat10.xml"), "MeterSettings"));
+            }, ("pat10.xml", Meter("PATio820", "1234", "<Settings><Set Key=\"MeterSettings\"><R Id=\"SETUP_PRINTER\">SN1</R>"
+                + "<R Id=\"SETUP_PRINT_FULL_LIST_OFF\">True</R><R Id=\"SETUP_TYPE_MAINS_IT_ON\">False</R></Set></Settings>")));
         }
 
         [Fact]

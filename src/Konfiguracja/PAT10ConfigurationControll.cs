@@ -296,7 +296,7 @@ namespace Reader5.Konfiguracja
                                     meteretting.SETUP_PRNT_OFF = !Convert.ToBoolean(result.Value);
                                     break;
                                 case ResultIdentificator.SETUP_PRINT_FULL_LIST_OFF :
-                                    meteretting.SETUP_PRNT_FULL_OFF = Convert.ToBoolean(result.Value);
+                                    meteretting.SETUP_PRNT_FULL_OFF = !Convert.ToBoolean(result.Value);
                                     break;
                                 case ResultIdentificator.SETUP_FREQ_60HZ :
                                     meteretting.SETUP_FREQ_60HZ = !Convert.ToBoolean(result.Value);
@@ -1153,7 +1153,7 @@ namespace Reader5.Konfiguracja
                                                 result.Value = (_pat.Settings.meterSetting.SETUP_IEC_INV_FAIL).ToString();
                                                 break;
                                             case ResultIdentificator.SETUP_TYPE_MAINS_IT_ON:
-                                                result.Value = (_pat.Settings.meterSetting.SETUP_TYPE_MAINS_IT_ON).ToString();
+                                                result.Value = (!_pat.Settings.meterSetting.SETUP_TYPE_MAINS_IT_ON).ToString();
                                                 break;
                                             case ResultIdentificator.SETUP_PRINT_BANK_CELL_OFF:
                                                 result.Value = (!_pat.Settings.meterSetting.SETUP_PRINT_BANK_CELL_OFF).ToString();
