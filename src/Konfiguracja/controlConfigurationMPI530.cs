@@ -108,6 +108,9 @@ namespace Reader5.Konfiguracja
 
         private void OnOperationError(object sender, OperationErrorEventArgs e)
         {
+            _selectedMeter.OperationError -= OnOperationError;
+            _selectedMeter.StructureReadingFinished -= OnFinischedConfiguration;
+            KryptonMessageBox.Show(_lang.ReadStringFromValue("controlSendMeterConfiguration", "sendErrorConnection", "Text", "sendErrorConnection"));
         }
 
         internal void ShowFileOptions()
@@ -169,7 +172,7 @@ namespace Reader5.Konfiguracja
             Dictionary<string, ResultSet> _config = new Dictionary<string, ResultSet>();
             // Sending needs a structure that was read and has at least one entry, because entry 0
             // is replaced below; with none, the click does nothing.
-            if (((SettingsStructure)this._structure).Structure.Count > 0)
+            if (this._structure != null && ((SettingsStructure)this._structure).Structure.Count > 0)
             {
                 this.Cursor = Cursors.WaitCursor;
                 progressControl.SetInfoState(_lang.ReadStringFromValue("controlSendMeterConfiguration", "sendXML", "Text", "sendXML"), _lang.ReadStringFromValue("controlSendMeterConfiguration", "sendXML", "Text2", "sendXML"), true, 2);
@@ -231,6 +234,11 @@ namespace Reader5.Konfiguracja
         }
         private void _SendingStructureFinished(object sender, EventArgs e)
         {
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke((MethodInvoker)(() => _SendingStructureFinished(sender, e)));
+                return;
+            }
             // The worker may still be inside SendStructure when this event fires, so it is stopped
             // before the panel is closed.
             if (_thread.IsAlive)
@@ -250,6 +258,11 @@ namespace Reader5.Konfiguracja
         /// </summary>
         private void OnSendOperationError(object sender, OperationErrorEventArgs e)
         {
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke((MethodInvoker)(() => OnSendOperationError(sender, e)));
+                return;
+            }
             if (_thread.IsAlive)
             {
                 _thread.Abort();
