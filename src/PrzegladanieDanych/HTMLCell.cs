@@ -19,6 +19,7 @@ namespace Reader5.PrzegladanieDanych
         private Bitmap cachedBitmap = null;
         private Rectangle lastBounds;
         private DataGridViewElementStates lastCellState;
+        private string lastText;
         private LabelWithSubOrSuperscript htmlRenderer = new LabelWithSubOrSuperscript()
         {
             TextAlign = ContentAlignment.MiddleLeft,
@@ -55,7 +56,7 @@ namespace Reader5.PrzegladanieDanych
         protected override object GetValue(int rowIndex)
         {
             var value = base.GetValue(rowIndex);
-            htmlRenderer.Text = lang.ReadString("EsonelTests", value.ToString(), value.ToString());
+            htmlRenderer.Text = value == null ? string.Empty : lang.ReadString("EsonelTests", value.ToString(), value.ToString());
             return value;
         }
 
@@ -67,7 +68,7 @@ namespace Reader5.PrzegladanieDanych
             if (!translated)
             {
                 object value = GetValue(rowIndex);
-                htmlRenderer.Text = lang.ReadString("EsonelTests", value.ToString(), value.ToString());
+                htmlRenderer.Text = value == null ? string.Empty : lang.ReadString("EsonelTests", value.ToString(), value.ToString());
                 translated = true;
             }
             var size = htmlRenderer.GetPreferredSize(constraintSize);
@@ -84,10 +85,9 @@ namespace Reader5.PrzegladanieDanych
 
             if (string.IsNullOrEmpty(htmlRenderer.Text)) { return; }
             graphics.TextRenderingHint = TextRenderingHint.ClearTypeGridFit;
-            // The bitmap is rebuilt only when the bounds move or the selection state flips. Other
-            // state changes reuse the cached image, and so does a change of text while the bounds
-            // stay the same.
-            if (!lastBounds.Equals(cellBounds) ||
+            // The bitmap is rebuilt when the bounds move, the selection state flips or the text
+            // changes. Other state changes reuse the cached image.
+            if (!lastBounds.Equals(cellBounds) || htmlRenderer.Text != lastText ||
                 (cellState != lastCellState && (cellState.HasFlag(DataGridViewElementStates.Selected) || lastCellState.HasFlag(DataGridViewElementStates.Selected))))
             {
                 // free resources
@@ -113,6 +113,7 @@ namespace Reader5.PrzegladanieDanych
 
                 // store cache
                 lastCellState = cellState;
+                lastText = htmlRenderer.Text;
                 cachedBitmap = bitmap;
                 // The bitmap is exactly the cell height, so this offset is always zero, and cb is
                 // not used after this line.
