@@ -26,10 +26,10 @@ namespace Reader5.PrzegladanieDanych
         protected override void OnPaint(PaintEventArgs e)
         {
             e.Graphics.TextRenderingHint = TextRenderingHint.ClearTypeGridFit;
-            float x = e.ClipRectangle.Left + 2;
-            // Centres one line of text in the clip area, using the height of "A" in this font; a
-            // taller clip rectangle pushes the text further down.
-            float y = e.ClipRectangle.Top + (e.ClipRectangle.Height - e.Graphics.MeasureString("A", Font).Height) / 2;
+            float x = ClientRectangle.Left + 2;
+            // Centres one line of text in the client area, using the height of "A" in this font; a
+            // taller control pushes the text further down.
+            float y = ClientRectangle.Top + (ClientRectangle.Height - e.Graphics.MeasureString("A", Font).Height) / 2;
             // InvariantCulture keeps a decimal point in the point size, so 9.75 stays "9.75pt"
             // under cultures that would write "9,75".
             string html = string.Format(CultureInfo.InvariantCulture, "<div style=\"margin-top: 'auto';font-family:{0}; font-size:{1}pt;\">{2}</div>"
