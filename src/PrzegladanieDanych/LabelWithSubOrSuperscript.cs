@@ -73,15 +73,15 @@ namespace Reader5.PrzegladanieDanych
                     if (value == null)
                         return;
 
-                    // The old font is disposed here, so any Font assigned to this property becomes
-                    // owned by the label.
+                    // The old font is the label's own copy, so disposing it here leaves any Font
+                    // assigned to this property untouched.
                     font?.Dispose();
                     subscriptFont?.Dispose();
                     subscriptFont = null;
                     GC.Collect();
                     GC.WaitForPendingFinalizers();
 
-                    font = value;
+                    font = (Font)value.Clone();
                     // The subscript font is 80% of the base size, so a 10 pt font gives 8 pt.
                     subscriptFont = new Font(font.FontFamily, font.Size * 0.8f);
 
@@ -229,24 +229,23 @@ namespace Reader5.PrzegladanieDanych
             for (int i = 0; i < textRanges.Count; i++)
             {
                 var rangeTuple = textRanges[i];
+                if (i > 0)
+                    xOffset += textRanges[i - 1].Item3;
                 // Empty runs from the split are skipped for drawing. Their widths still include
                 // ScriptSpacing and are added by the next run.
                 if (string.IsNullOrEmpty(rangeTuple.Item2))
                     continue;
-
-                if (i > 0)
-                    xOffset += textRanges[i - 1].Item3;
                 if (rangeTuple.Item1 == TextType.Baseline)
                 {
-                    // Positions are relative to the clip rectangle, so a partial repaint shifts
-                    // drawing by the invalidated region's origin.
+                    // Positions are relative to the client area, so a partial repaint draws at the
+                    // same place as a full one.
                     TextRenderer.DrawText(e.Graphics, rangeTuple.Item2, Font,
-                        new Point((int)(e.ClipRectangle.X + startX + xOffset), (int)(e.ClipRectangle.Y + startY)), ForeColor, TextFormatFlags.NoPadding);
+                        new Point((int)(startX + xOffset), (int)(startY)), ForeColor, TextFormatFlags.NoPadding);
                 }
                 else if (rangeTuple.Item1 == TextType.Subscript)
                 {
                     TextRenderer.DrawText(e.Graphics, rangeTuple.Item2, subscriptFont,
-                        new Point((int)(e.ClipRectangle.X + startX + xOffset), (int)(e.ClipRectangle.Y + ySubOffset + startY)), ForeColor, TextFormatFlags.NoPadding);
+                        new Point((int)(startX + xOffset), (int)(ySubOffset + startY)), ForeColor, TextFormatFlags.NoPadding);
                 }
             }
             e.Graphics.Flush();
