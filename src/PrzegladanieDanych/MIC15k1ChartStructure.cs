@@ -77,12 +77,12 @@ namespace Reader5.PrzegladanieDanych
                 if (m_timeAfter != 0 && m_timeBefore != 0)
                 {
                     List<double[]> Wykresy = new List<double[]>();
-                    // data[0] and data[1] were already rescaled in place by the calls above, while
-                    // the Riso copy is unscaled. The range therefore mixes prefixed and unprefixed
-                    // values.
+                    // data[0] and data[1] were already rescaled in place by the calls above, and
+                    // the Riso values are taken from the rescaled series. The range therefore uses
+                    // prefixed values.
                     Wykresy.Add(data[0]);
                     Wykresy.Add(data[1]);
-                        Wykresy.Add(riso.ToArray());
+                        Wykresy.Add(seriaRISO.dataY);
                     foreach (double[] daneDoWykresu in Wykresy)
                     {
                         foreach(double A in daneDoWykresu)
@@ -175,7 +175,7 @@ namespace Reader5.PrzegladanieDanych
                     {
                         //piko
                         if (przedrostek == PrzedrostkiJednostek.empty) przedrostek = PrzedrostkiJednostek.p;
-                        else przedrostek = PrzedrostkiJednostek.p;
+                        else if (przedrostek < PrzedrostkiJednostek.p) przedrostek = PrzedrostkiJednostek.p;
                     }
                 }
                 else if (dane[i] < 1000)
@@ -205,7 +205,7 @@ namespace Reader5.PrzegladanieDanych
                 else if (dane[i] < 1000000000000000)
                 {
                     if (przedrostek == PrzedrostkiJednostek.empty) przedrostek = PrzedrostkiJednostek.T;
-                    else przedrostek = PrzedrostkiJednostek.T;
+                    else if (przedrostek > PrzedrostkiJednostek.T) przedrostek = PrzedrostkiJednostek.T;
                 }
             }
             // With bez, or with no prefix chosen, the title and the values are left unchanged.
