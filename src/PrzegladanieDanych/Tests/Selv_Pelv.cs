@@ -146,7 +146,7 @@ namespace Reader5.PrzegladanieDanych.Tests
         private void label_SelvPelv_Paint_1(object sender, PaintEventArgs e)
         {
             KryptonLabel label = (KryptonLabel)sender;
-            Rectangle region = e.ClipRectangle;
+            Rectangle region = label.ClientRectangle;
 
             // Shifts the area 1 px left and makes it 1 px shorter before the vertical centring
             // below.
