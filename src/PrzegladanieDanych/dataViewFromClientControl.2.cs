@@ -283,12 +283,14 @@ namespace Reader5.PrzegladanieDanych
             _images = null;
             tableLayoutPanel2.Controls.Clear();
             // Layout stays suspended while the blocks are added, and both suspensions are resumed
-            // together at the end. The early return for an empty table leaves them suspended.
+            // together at the end. The early return for an empty table resumes them too.
             tableLayoutPanel2.SuspendLayout();
 
             if (TableTests == null || TableTests.Rows.Count == 0)
             {
                 FindForm().Cursor = Cursors.Default;
+                tableLayoutPanel2.ResumeLayout();
+                this.ResumeLayout(false);
                 return -1;
             }
             TreeMeter treeMeter = treeView.SelectedNode?.Tag as TreeMeter;
@@ -335,9 +337,8 @@ namespace Reader5.PrzegladanieDanych
                 string filePath = Path.GetDirectoryName(_owner.plikDanych.filePath);
 
                 // plotAvailable is matched to the parsed results by position, so the program must
-                // answer one value per id, in the same order. If the list is shorter than the
-                // results, indexing it throws. The catch below then stops adding blocks, and the
-                // ones already added stay.
+                // answer one value per id, in the same order. Results beyond the end of the list
+                // are shown without a plot.
                 List<bool> plotAvailable = IsPlotAvaible(ids, objBoxAppPath, filePath);
                 int plotIndex = 0;
 
@@ -348,7 +349,7 @@ namespace Reader5.PrzegladanieDanych
                     foreach (EsonelValuesParser.ResultExtract re in results)
                     {
                         // Call your method to create the EsonelMeasure object
-                        EsonelMeasure esonelMeasure = new EsonelMeasure(_lang, re, _lang.ReadString("EsonelTests", re.MeasureKey, re.MeasureKey), filePath, plotAvailable[plotIndex]);
+                        EsonelMeasure esonelMeasure = new EsonelMeasure(_lang, re, _lang.ReadString("EsonelTests", re.MeasureKey, re.MeasureKey), filePath, plotIndex < plotAvailable.Count && plotAvailable[plotIndex]);
                           // The minimum width is half of this control's width, read once here, so
                           // a later resize does not change it.
                           esonelMeasure.MinimumSize = new System.Drawing.Size(this.Width / 2, 0);
@@ -409,11 +410,11 @@ namespace Reader5.PrzegladanieDanych
         {
             if (treeView.SelectedNode == null)
                 return;
-            var item = ((TreeMeter)treeView.SelectedNode.Tag);
+            var item = treeView.SelectedNode.Tag as TreeMeter;
 
-            // Only Esonel meters follow the outer panel size. Tag is cast directly, so it must be
-            // a TreeMeter whenever a node is selected.
-            if (item.IsEsonel)
+            // Only Esonel meters follow the outer panel size. Nodes whose tag is not a
+            // TreeMeter are skipped.
+            if (item != null && item.IsEsonel)
             {
                 Size size = new Size(tableLayoutPanel1.Width, tableLayoutPanel1.Height);
                 tableLayoutPanel2.MaximumSize = size;
