@@ -44,11 +44,11 @@ namespace Reader5.PrzegladanieDanych
                     string columnName = dataGridViewTests.Columns[i].HeaderText.Replace("\n", " ").Replace("[", "(").Replace("]", ")").Replace("!", "");
                     // DataTable column names must be unique, so each duplicate header gets
                     // trailing spaces until it is free: a third "U" becomes "U  ".
-                    while (table.Columns.Contains(columnName))
-                        columnName += " ";
                     // "UN" and "fN" always get one extra trailing space, so a later test column
                     // with the same translated name does not collide with them.
                     if (columnName == "UN" || columnName == "fN")
+                        columnName += " ";
+                    while (table.Columns.Contains(columnName))
                         columnName += " ";
                     table.Columns.Add(columnName);
                 }
@@ -189,15 +189,17 @@ namespace Reader5.PrzegladanieDanych
                 // The client view prints no charts, but the document still walks the image list.
                 parameters.image = new List<System.Drawing.Image>();
                 MeterNameXmlHandler meterNameHandler = new MeterNameXmlHandler();
-                // parent is dereferenced here without the null check used for ObiectName above.
-                parameters.meterName = meterNameHandler.GetMeterName(parent.model.ToString());
+                // parent is checked for null here, as for ObiectName above.
+                if (parent != null)
+                    parameters.meterName = meterNameHandler.GetMeterName(parent.model.ToString());
                 // When the base filePath is null, the path is read through the DataMeterVAL6Class
                 // cast; this throws for any other data file type.
                 if (_owner.plikDanych.filePath == null)
                     parameters.fileName = ((DataMeterVAL6Class)_owner.plikDanych).filePath;
                 else
                     parameters.fileName = _owner.plikDanych.filePath;
-                parameters.data = parent.readData;
+                if (parent != null)
+                    parameters.data = parent.readData;
 
                 // The print classes take the language and table style through static fields, so
                 // these must be set before the preview is created.
