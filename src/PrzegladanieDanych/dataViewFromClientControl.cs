@@ -335,12 +335,12 @@ namespace Reader5.PrzegladanieDanych
             myProcess.StartInfo.RedirectStandardInput = true;
             myProcess.Start();
             string result2 = "";
-            while (!myProcess.HasExited)
+            do
             {
                 // All of the standard output is gathered before the JSON list of plot data is
                 // read.
                 result2 += myProcess.StandardOutput.ReadToEnd();
-            }
+            } while (!myProcess.HasExited);
             var results = JsonConvert.DeserializeObject<List<EsonelJsonResultModel.PlotData>>(result2);
             frmChart.chartSeries x1 = new frmChart.chartSeries();
             x1.name = "Riso(t)";
