@@ -65,6 +65,7 @@ namespace Reader5.PrzegladanieDanych
                             dt.Dispose();
 
                             dt = null;
+                            dataGridView1.ResumeLayout();
                             return -1;
 
                         }
@@ -177,7 +178,10 @@ namespace Reader5.PrzegladanieDanych
                             try
                             {
                                 if (this.dataGridView1.DataSource == null)
+                                {
+                                    dataGridView1.ResumeLayout();
                                     return -1;
+                                }
                                 if (dataGridView1.Columns.Contains("RERk_1_ID"))
                                     dataGridView1.Columns["RERk_1_ID"].Visible = false;
                                 if (dataGridView1.Columns.Contains("TRE_ID"))
@@ -240,7 +244,10 @@ namespace Reader5.PrzegladanieDanych
                         else
                         {
                             if (this.dataGridView1.DataSource == null)
+                            {
+                                dataGridView1.ResumeLayout();
                                 return -1;
+                            }
                             // This view always uses cell selection, so the code below selects a
                             // single cell.
                             dataGridView1.SelectionMode = DataGridViewSelectionMode.CellSelect;
@@ -380,6 +387,7 @@ namespace Reader5.PrzegladanieDanych
                 {
                     // Any failure yields 0, separate from -1 for nothing to show. The cursor is
                     // restored on every path.
+                    dataGridView1.ResumeLayout();
                     this.FindForm().Cursor = Cursors.Default;
                     return 0;
                 }
