@@ -76,10 +76,9 @@ namespace Reader5.PrzegladanieDanych
                                 }
                             }
                             PrintVAL6Struct printVAL6 = new PrintVAL6Struct();
-                            // The print string is always built for the first selected function,
-                            // even while the loop is handling a later one, although FunctionName
-                            // records the current function.
-                            printVAL6.Wyniki = printSequence.GeneratePrintString(z, currentFunctions[0], currentElement);
+                            // The print string is built for the function the loop is handling,
+                            // which FunctionName also records.
+                            printVAL6.Wyniki = printSequence.GeneratePrintString(z, function, currentElement);
                             printVAL6.FunctionName = function;
 
                             List<PrintVAL6Struct> list = new List<PrintVAL6Struct>();
@@ -648,7 +647,7 @@ namespace Reader5.PrzegladanieDanych
 
                             frmChart.ShowHarmonicBar(this.FindForm(), series, _lang, GetCurrentMeter(null).Text, label);
                         }
-                        else if (_owner.plikDanych.GetType() == typeof(DataMeterVAL6Class))
+                        else
                         {
                             List<string[]> harmonicNumber1 = new List<string[]>();
 
@@ -720,7 +719,7 @@ namespace Reader5.PrzegladanieDanych
                             frmChart.ShowHarmonicBar(this.FindForm(), series, _lang, GetCurrentMeter(null).Text, mpiOscilType);
                         }
                         // Every path through a supported model ends here without the fallback
-                        // "select data" message, even when neither data-file branch ran.
+                        // "select data" message.
                         return;
                     }
                 }
