@@ -559,6 +559,7 @@ namespace Reader5.PrzegladanieDanych
                     List<double> volt = new List<double>();
                     List<double> current = new List<double>();
                     List<double> resistance = new List<double>();
+                    List<double> seriesTime = new List<double>();
 
                     chartSeries voltage = new chartSeries()
                     {
@@ -583,6 +584,7 @@ namespace Reader5.PrzegladanieDanych
                             double value;
                             BraroraUnit.ParseToDefaultUnit(DATA[i][1].ToString(), out value);
                             timedata.Add(value);
+                            seriesTime.Add(value);
                            
                             BraroraUnit.ParseToDefaultUnit(DATA[i][2].ToString(), out value);
                             volt.Add(value);
@@ -603,9 +605,18 @@ namespace Reader5.PrzegladanieDanych
                             resistance.Add(value);
                         }
                     }
+                    chartSeries idTime = new chartSeries()
+                    {
+                        name = "Time",
+                        text = "t[s]"
+                    };
+                    idTime.dataY = seriesTime.ToArray();
                     voltage.dataY = volt.ToArray();
                     curr.dataY = current.ToArray();
                     res.dataY = resistance.ToArray();
+                    voltage.xCoordinate = idTime;
+                    curr.xCoordinate = idTime;
+                    res.xCoordinate = idTime;
                     charts.Add(voltage);
                     charts.Add(curr);
                     charts.Add(res);
@@ -614,7 +625,8 @@ namespace Reader5.PrzegladanieDanych
             Time.dataY = timedata.ToArray();
             for (int i = 0; i < charts.Count; i++)
             {
-                charts[i].xCoordinate = Time;
+                if (charts[i].xCoordinate == null)
+                    charts[i].xCoordinate = Time;
             }
 
             if (charts == null || charts.Count == 0)
