@@ -415,8 +415,8 @@ namespace Reader5
 
         /// <summary>
         /// Takes the second-to-last character of the normalised text as the prefix, which assumes a
-        /// one-character unit. For example, "10kV" gives 'k'. A character that is not an EnumPrefix
-        /// name makes Enum.Parse throw.
+        /// one-character unit. For example, "10kV" gives 'k'. A digit there means no prefix and
+        /// gives NaN. Any other character that is not an EnumPrefix name makes Enum.Parse throw.
         /// </summary>
         internal static EnumPrefix ParsePrefixFromValue(string value)
         {
@@ -427,6 +427,7 @@ namespace Reader5
             if (value.Length > 1)
             {
                 char prefix = value[value.Length - 2];
+                if (char.IsDigit(prefix)) return EnumPrefix.NaN;
 
                 var eValue = Enum.Parse(typeof(EnumPrefix), prefix.ToString());
                 if (eValue != null) return (EnumPrefix)eValue;
