@@ -73,11 +73,16 @@ namespace Reader5.SendStructure
         }
 
         /// <summary>
-        /// Raised by the meter, possibly on the sending thread; the UI calls here are not
-        /// marshalled.
+        /// Raised by the meter, possibly on the sending thread; the handling is marshalled to
+        /// the control's thread.
         /// </summary>
         private void OnSendingStructureFinished(object sender, EventArgs e)
         {
+            if (InvokeRequired)
+            {
+                Invoke(new Action(() => OnSendingStructureFinished(sender, e)));
+                return;
+            }
            
             if (SelectNextStructure())
             {
@@ -130,6 +135,11 @@ namespace Reader5.SendStructure
 
         private void OnOperationError(object sender, OperationErrorEventArgs e)
         {
+            if (InvokeRequired)
+            {
+                Invoke(new Action(() => OnOperationError(sender, e)));
+                return;
+            }
             switch (e.ErrorType)
             {
                 case OperationErrorEventArgs.OperationErrorType.PinInvalid:
