@@ -239,6 +239,7 @@ namespace Reader5.SendStructure
             // searches from calling each handler more than once.
             _fetcher.MeterSearchFinished -= fetch_MeterSearchFinished;
             _fetcher.SearchUpdated -= fetch_SearchUpdated;
+            BeginInvoke(new MethodInvoker(interfaceUnlock));
 
             // A null list means the search failed. Return before reading Count, which would throw.
             if (_fetcher.AvailableMeters == null)
