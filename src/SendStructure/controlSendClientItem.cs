@@ -146,6 +146,7 @@ namespace Reader5.SendStructure
         private NodeTree GenereateNodeTree()
         {
             NodeTree nodeObj = new NodeTree();
+            NodeNr = 1;
 
             if (_treeView == null)
             {
@@ -195,9 +196,8 @@ namespace Reader5.SendStructure
         private bool GenerateSubObjFromTreeNode(int parent, TreeNode node, int level, ref NodeTree nodeTree)
         {
             // NodeNr is a shared counter across the whole recursion, so IDs are unique and
-            // increase in visiting order. The client takes 1 and its first child 2. It is never
-            // reset here, so a second build on the same instance keeps counting upward from the
-            // last ID.
+            // increase in visiting order. The client takes 1 and its first child 2. It is reset
+            // to 1 in GenereateNodeTree before each build.
             NodeNr++;
 
 
@@ -429,11 +429,7 @@ namespace Reader5.SendStructure
                 // so it can only trigger on the first pass.
                 if (dzieci.Count > 999) 
                 {
-                    if (canCutSubObjectCount)
-                    {
-                        return;
-                    }
-                    if (KryptonMessageBox.Show(this._lang.ReadString("controlSendClientItem", "dialogConfirmCutSubObject", "dialogConfirmCutSubObject") , this.titleText, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+                    if (!canCutSubObjectCount && KryptonMessageBox.Show(this._lang.ReadString("controlSendClientItem", "dialogConfirmCutSubObject", "dialogConfirmCutSubObject") , this.titleText, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                     {
                         brekWithError = true;
                         return;
@@ -462,14 +458,9 @@ namespace Reader5.SendStructure
 
                 if (tp.Count > 999)
                 {
-                    // When the cut was already approved earlier, returning here skips this
-                    // element's test points and CloaseCurrentSection, and also any remaining
-                    // siblings.
-                    if (canCutTestPointCount)
-                    {
-                        return;
-                    }
-                    if (KryptonMessageBox.Show(this._lang.ReadString("controlSendClientItem", "dialogConfirmCutTestPointList", "dialogConfirmCutTestPointList") , this.titleText, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+                    // When the cut was already approved earlier, the list is trimmed without
+                    // asking again.
+                    if (!canCutTestPointCount && KryptonMessageBox.Show(this._lang.ReadString("controlSendClientItem", "dialogConfirmCutTestPointList", "dialogConfirmCutTestPointList") , this.titleText, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                     {
                         brekWithError = true;
                         return;
