@@ -10,7 +10,7 @@ internal enum EnumPrefix
     /// <summary>
     /// NaN shares 0 with no scaling, so casting 0 to this enum yields NaN.
     /// </summary>
-    d = 2,
+    d = -1,
     k = 3,
     M = 6,
     G = 9,
