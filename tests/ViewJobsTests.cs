@@ -276,6 +276,9 @@ namespace Reader5.Tests
             // the title, the logger's bar and its first rows' values where the preview has them.
             string pdf = PrintedAsPreviewed(before, firstPage, title, "Logger 1", "12.1 mΩ", "12.3 mΩ");
             Assert.Equal(pages, System.Text.RegularExpressions.Regex.Matches(File.ReadAllText(pdf, System.Text.Encoding.GetEncoding(28591)), @"/Type\s*/Page\b(?!s)").Count);
+            // The header with the title stands on the first page only.
+            var secondPage = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "-f 2 -l 2 \"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
+            Assert.DoesNotContain(title, secondPage.StandardOutput.ReadToEnd());
         }
 
         /// <summary>What the chart window showed: the points of each curve by label.</summary>

@@ -37,6 +37,8 @@ namespace Reader5.Wydruki
 
         int pageNumber = 0;
 
+        float pageTopY;
+
         parametryWydruku_PrintSelectData _parametry;
 
         /// <summary>
@@ -46,7 +48,9 @@ namespace Reader5.Wydruki
         protected override void PrintCurrentElement(PrintPageEventArgs e)
         {
             PrintInstruction.PrintFoot(isPreview, "");
+            pageTopY = PrintInstruction.CursorY;
             PrintTitle();
+            pageNumber++;
             if (_parametry.currentElementIndex < _parametry.dataGridviewtoPrint.Rows.Count)
                 PrintTestRow();
 
@@ -151,7 +155,8 @@ namespace Reader5.Wydruki
         /// Scales the image to the full printable width and keeps its aspect ratio. Height =
         /// ImageHeight / (ImageWidth / Width). For example, a 1000 x 500 image on a 700-wide area
         /// prints 350 high. Returns false and draws nothing when the image plus the 20-unit gap
-        /// does not fit in the space left.
+        /// does not fit in the space left, unless nothing is printed on the page yet; then the
+        /// image is shrunk to the space left.
         /// </summary>
         public Boolean PrintImage(Image image)
         {
@@ -160,9 +165,11 @@ namespace Reader5.Wydruki
             float Image_Height = image.Height;
             float Height = Image_Height/ (ImageWidth / Width);           //przeliczenie wymiarów
 
-            if (PrintInstruction.obszarZadruku.Height - PrintInstruction.CursorY - Height > 20)
+            if (PrintInstruction.obszarZadruku.Height - PrintInstruction.CursorY - Height > 20 || PrintInstruction.CursorY == pageTopY)
             {
                 PrintInstruction.CursorY += 20;
+                if (PrintInstruction.obszarZadruku.Height - PrintInstruction.CursorY < Height)
+                    Height = PrintInstruction.obszarZadruku.Height - PrintInstruction.CursorY;
                 PrintInstruction.PrintProporionalImage(PrintInstruction.kartka.Graphics, image, new RectangleF(PrintInstruction.obszarZadruku.Left, PrintInstruction.CursorY, Width, Height));
                 PrintInstruction.CursorY += Height;
                 return true;
@@ -209,8 +216,8 @@ namespace Reader5.Wydruki
                         case enumRowType.Punkt:
                             // A point is printed only if it fits together with the rows up to its
                             // first measurement. This keeps a point heading from being left alone
-                            // at the bottom of a page.
-                            if (CheckMeasurmentIsFit())
+                            // at the bottom of a page. At the top of a page it is printed anyway.
+                            if (PrintInstruction.CursorY == pageTopY || CheckMeasurmentIsFit())
                             {
                                 if (PrintPunkt(_parametry.dataGridviewtoPrint.Rows[_parametry.currentElementIndex]))
                                 {
@@ -398,7 +405,7 @@ namespace Reader5.Wydruki
                     _p.format.Alignment = StringAlignment.Near;
                     _p.width_pix = width;
 
-                    float x = Single.NaN;
+                    float x = PrintInstruction.obszarZadruku.X + 20 + (_parametry.currentElementMeasurment % 3 - 1) * width;
                     for (int index = _parametry.currentElementMeasurment; index < wynikTablica.Length; index++)
                     {
                         _p.text = wynikTablica[index];
