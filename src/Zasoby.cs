@@ -44,7 +44,11 @@ namespace Reader5
            {
                // Image.FromStream is called with validateImageData true, so data that is not a
                // valid image throws here instead of being returned.
-               img = System.Drawing.Image.FromStream(str,true,true);
+               // The image keeps reading from its stream, so it gets its own in-memory copy and
+               // the resource stream can be closed.
+               MemoryStream kopia = new MemoryStream();
+               str.CopyTo(kopia);
+               img = System.Drawing.Image.FromStream(kopia, true, true);
                str.Close();
                str.Dispose();
            }
