@@ -782,9 +782,9 @@ namespace Reader5
         private void FunctionButtonPaint(object sender, PaintEventArgs e)
         {
             FunctionButton p = (FunctionButton)sender;
-            Rectangle r = e.ClipRectangle;
+            Rectangle r = p.ClientRectangle;
             // The fill rectangle is shifted left by 1 and made 1 pixel shorter, so DrawRectangle's
-            // right and bottom edges stay inside the clip.
+            // right and bottom edges stay inside the button.
             r.Offset(-1, 0);
             r.Height -= 1;
 

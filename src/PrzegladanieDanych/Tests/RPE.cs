@@ -138,7 +138,7 @@ namespace Reader5.PrzegladanieDanych.Tests
 		private void label_Rpe_Paint_1(object sender, PaintEventArgs e)
 		{
 			KryptonLabel text = (KryptonLabel)sender;
-			Rectangle rect = e.ClipRectangle;
+			Rectangle rect = text.ClientRectangle;
 			rect.Offset(-1, 0);
 			rect.Height -= 1;
 			this._kryptonManager.GlobalPalette.GetBackColor1(PaletteBackStyle.ControlAlternate, PaletteState.Normal);

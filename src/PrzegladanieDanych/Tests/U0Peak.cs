@@ -126,7 +126,7 @@ namespace Reader5.PrzegladanieDanych.Tests
         private void label_Paint(object sender, PaintEventArgs e)
         {
             KryptonLabel label = (KryptonLabel)sender;
-            Rectangle region = e.ClipRectangle;
+            Rectangle region = label.ClientRectangle;
             region.Offset(-1, 0);
             region.Height = region.Height - 1;
 

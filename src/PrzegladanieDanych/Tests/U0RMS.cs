@@ -122,7 +122,7 @@ namespace Reader5.PrzegladanieDanych.Tests
         private void label_SelvPelv_Paint_1(object sender, PaintEventArgs e)
         {
             KryptonLabel label = (KryptonLabel)sender;
-            Rectangle newRectangle = e.ClipRectangle;
+            Rectangle newRectangle = label.ClientRectangle;
             newRectangle.Offset(-1, 0);
             newRectangle.Height = newRectangle.Height - 1;
 
@@ -163,7 +163,7 @@ namespace Reader5.PrzegladanieDanych.Tests
             e.Graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
 
             float x = (float)newRectangle.Left + 2;
-            // Centres one line of text vertically in the clip rectangle, using the height of "A"
+            // Centres one line of text vertically in the label, using the height of "A"
             // as the line height.
             float y = (float)newRectangle.Top + ((float)(newRectangle.Height - e.Graphics.MeasureString("A", label.Font).Height))/2;
             for (int i = 0; i < list.Count; i++)

@@ -125,7 +125,7 @@ namespace Reader5.PrzegladanieDanych.Tests
         {
             Krypton.Toolkit.KryptonLabel lab = sender as Krypton.Toolkit.KryptonLabel;
 
-            Rectangle clip = e.ClipRectangle;
+            Rectangle clip = lab.ClientRectangle;
 
             // Rectangle is missing Left and Bottom border so adjust
             clip.Offset(-1, 0);
