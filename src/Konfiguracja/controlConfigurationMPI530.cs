@@ -250,7 +250,7 @@ namespace Reader5.Konfiguracja
             // The one-second pause keeps the success message visible before the parent form
             // closes.
             System.Threading.Thread.Sleep(1000);
-            ((frmReadFromMeter)(object)this.Parent).Close();
+            ((frmReadFromMeter)this.Parent).Close();
         }
         /// <summary>
         /// On error the panel stays open with its edited lists so the user can press send again;

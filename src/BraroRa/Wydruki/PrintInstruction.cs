@@ -91,10 +91,10 @@ internal class PrintInstruction
 		// which printer or preview surface is active.
 		Bitmap bitmap = new Bitmap(10, 10);
 		bitmap.SetResolution(100f, 100f);
-		Graphics graphics = Graphics.FromImage((Image)(object)bitmap);
+		Graphics graphics = Graphics.FromImage(bitmap);
 		SizeF result = graphics.MeasureString(text, czcionak, boxSize, format);
 		graphics.Dispose();
-		((Image)bitmap).Dispose();
+		bitmap.Dispose();
 		return result;
 	}
 
@@ -108,7 +108,7 @@ internal class PrintInstruction
 		}
 		else
 		{
-			obszarZadruku = (RectangleF)kartka.MarginBounds;
+			obszarZadruku = kartka.MarginBounds;
 		}
 		// The footer band is taken from the bottom of the printable area first, so all later
 		// layout checks against obszarZadruku.Bottom leave room for it.
@@ -127,12 +127,12 @@ internal class PrintInstruction
 		RectangleF box = new RectangleF(obszarZadruku.Right - numberSize.Width, obszarZadruku.Bottom, numberSize.Width, BraroRaTools.ConvertToPixelY(FootHeight));
 		StringFormat format = new StringFormat();
 		format.Alignment = StringAlignment.Far;
-		kartka.Graphics.DrawString(pageNumber, FooterFont, (Brush)new SolidBrush(Color.Black), box, format);
+		kartka.Graphics.DrawString(pageNumber, FooterFont, new SolidBrush(Color.Black), box, format);
 		// The footer text box ends 20 units before the page number, so long registration text
 		// wraps instead of overlapping the number.
 		box = new RectangleF(obszarZadruku.X, obszarZadruku.Bottom, obszarZadruku.Width - numberSize.Width - 20f, BraroRaTools.ConvertToPixelY(FootHeight));
 		format.Alignment = StringAlignment.Near;
-		kartka.Graphics.DrawString(Application.ProductName + " v" + Application.ProductVersion + " - " + printLang.ReadString("Print", "RegisterFor", "RegisteFor") + " " + Registration.UserName + "; " + Registration.Address.Replace("\n", " ") + "; " + Registration.PhoneNumber + "; " + Registration.Mail, FooterFont, (Brush)new SolidBrush(Color.DarkGray), box, format);
+		kartka.Graphics.DrawString(Application.ProductName + " v" + Application.ProductVersion + " - " + printLang.ReadString("Print", "RegisterFor", "RegisteFor") + " " + Registration.UserName + "; " + Registration.Address.Replace("\n", " ") + "; " + Registration.PhoneNumber + "; " + Registration.Mail, FooterFont, new SolidBrush(Color.DarkGray), box, format);
 	}
 
 	internal static void PrintBorder(RectangleF obszar, BorderTyp typ)
@@ -253,8 +253,8 @@ internal class PrintInstruction
 				height = minimumHeight;
 			}
 			RectangleF box = new RectangleF(startX, posY, textWidth, height);
-			kartka.Graphics.FillRectangle((Brush)new SolidBrush(backgroundColor), box);
-			kartka.Graphics.DrawString(parametry[i].text, parametry[i].czcionka, (Brush)new SolidBrush(parametry[i].kolor), box, parametry[i].format);
+			kartka.Graphics.FillRectangle(new SolidBrush(backgroundColor), box);
+			kartka.Graphics.DrawString(parametry[i].text, parametry[i].czcionka, new SolidBrush(parametry[i].kolor), box, parametry[i].format);
 			posY += height;
 		}
 		// The total height covers the top padding, every part and the bottom padding. For example,
@@ -326,7 +326,7 @@ internal class PrintInstruction
 		obszar.Offset(padding, padding);
 		obszar.Height -= padding * 2;
 		obszar.Width -= padding * 2;
-		kartka.Graphics.DrawString(parametry.text, parametry.czcionka, (Brush)new SolidBrush(parametry.kolor), obszar, parametry.format);
+		kartka.Graphics.DrawString(parametry.text, parametry.czcionka, new SolidBrush(parametry.kolor), obszar, parametry.format);
 		PrintBorder(obszar, border);
 		return obszar.Bottom;
 	}
@@ -341,9 +341,9 @@ internal class PrintInstruction
 			boxSize.Height = textSize.Height;
 		}
 		RectangleF box = new RectangleF(startX, startY, labelSize.Width, labelSize.Height);
-		kartka.Graphics.DrawString(label.text, label.czcionka, (Brush)new SolidBrush(label.kolor), box, label.format);
+		kartka.Graphics.DrawString(label.text, label.czcionka, new SolidBrush(label.kolor), box, label.format);
 		box = new RectangleF(startX + labelSize.Width, startY, textSize.Width, textSize.Height);
-		kartka.Graphics.DrawString(text.text, text.czcionka, (Brush)new SolidBrush(text.kolor), box, text.format);
+		kartka.Graphics.DrawString(text.text, text.czcionka, new SolidBrush(text.kolor), box, text.format);
 		PrintBorder(new RectangleF(startX, startY, boxSize.Width, boxSize.Height), border);
 		return startY + boxSize.Height;
 	}
@@ -370,8 +370,8 @@ internal class PrintInstruction
 		// The text is inset by 3 units from the border, but the filled box keeps its full size, so
 		// the fill reaches 3 units past the right and bottom border lines.
 		RectangleF box = new RectangleF(startX + 3f, startY + 3f, size.Width, size.Height);
-		kartka.Graphics.FillRectangle((Brush)new SolidBrush(backColor), box);
-		kartka.Graphics.DrawString(label.text, label.czcionka, (Brush)new SolidBrush(label.kolor), box, label.format);
+		kartka.Graphics.FillRectangle(new SolidBrush(backColor), box);
+		kartka.Graphics.DrawString(label.text, label.czcionka, new SolidBrush(label.kolor), box, label.format);
 		PrintBorder(new RectangleF(startX, startY, size.Width, size.Height), border);
 		return startY + size.Height;
 	}
@@ -482,7 +482,7 @@ internal class PrintInstruction
 		{
 			size.Width = label.width_pix;
 		}
-		kartka.Graphics.FillRectangle((Brush)new SolidBrush(backColor), startX, startY, size.Width, size.Height);
+		kartka.Graphics.FillRectangle(new SolidBrush(backColor), startX, startY, size.Width, size.Height);
 		StringFormat format = new StringFormat();
 		format.Trimming = StringTrimming.None;
 		format.FormatFlags = StringFormatFlags.NoWrap | StringFormatFlags.NoClip;
@@ -500,7 +500,7 @@ internal class PrintInstruction
 				font = new Font(font.Name, font.Size - 2f);
 			}
 			float width = kartka.Graphics.MeasureString(list[i].Value, font, 0, format).Width;
-			kartka.Graphics.DrawString(list[i].Value, font, (Brush)brush, new PointF(posX, posY + offset), format);
+			kartka.Graphics.DrawString(list[i].Value, font, brush, new PointF(posX, posY + offset), format);
 			// Each segment advances by its measured width minus 1, which closes the trailing gap
 			// MeasureString adds between joined pieces.
 			posX += width - 1f;
@@ -566,7 +566,7 @@ internal class PrintInstruction
 				box = new RectangleF(box.Right + secendElementOffset, startY, partSize.Width, partSize.Height);
 				text.format.Alignment = StringAlignment.Near;
 			}
-			kartka.Graphics.DrawString(value, text.czcionka, (Brush)new SolidBrush(text.kolor), box, text.format);
+			kartka.Graphics.DrawString(value, text.czcionka, new SolidBrush(text.kolor), box, text.format);
 		}
 		PrintBorder(new RectangleF(startX, startY, size.Width, size.Height), border);
 		return startY + size.Height;
@@ -579,14 +579,14 @@ internal class PrintInstruction
 		try
 		{
 			stream.Write(byteArray, 0, byteArray.Length);
-			using (Bitmap source = new Bitmap((Stream)(object)stream))
+			using (Bitmap source = new Bitmap(stream))
 			{
-				result = (Image)new Bitmap((Image)source);
+				result = new Bitmap(source);
 			}
 		}
 		finally
 		{
-			((Stream)stream).Close();
+			stream.Close();
 		}
 		return result;
 	}
@@ -606,7 +606,7 @@ internal class PrintInstruction
 				headerHeight = height;
 			}
 		}
-		kartka.Graphics.FillRectangle((Brush)new SolidBrush(staticTableStyle.tableHeaderBackground), XPosition, YPosition, Width, headerHeight);
+		kartka.Graphics.FillRectangle(new SolidBrush(staticTableStyle.tableHeaderBackground), XPosition, YPosition, Width, headerHeight);
 		Pen pen = new Pen(staticTableStyle.tableHederBorderColor);
 		pen.Width = 1f;
 		kartka.Graphics.DrawRectangle(pen, XPosition, YPosition, Width, headerHeight);
@@ -616,7 +616,7 @@ internal class PrintInstruction
 			{
 				float columnWidth = listaKolumn[j].MinimumWidth * przelicznik;
 				RectangleF box = new RectangleF(XPosition, YPosition, columnWidth, headerHeight);
-				kartka.Graphics.DrawString(listaKolumn[j].HeaderText, staticTableStyle.tableHeaderFont, (Brush)new SolidBrush(staticTableStyle.tableHeaderFontColor), box, staticTableStyle.tableHeaderFormat);
+				kartka.Graphics.DrawString(listaKolumn[j].HeaderText, staticTableStyle.tableHeaderFont, new SolidBrush(staticTableStyle.tableHeaderFontColor), box, staticTableStyle.tableHeaderFormat);
 				XPosition += columnWidth;
 				kartka.Graphics.DrawLine(new Pen(staticTableStyle.tableHederBorderColor), XPosition, YPosition, XPosition, YPosition + headerHeight);
 			}
@@ -748,7 +748,7 @@ internal class PrintInstruction
 			{
 				break;
 			}
-			kartka.Graphics.FillRectangle((Brush)new SolidBrush(staticTableStyle.tableBackground), XPosition, YPosition + offsetY, Width, rowHeight);
+			kartka.Graphics.FillRectangle(new SolidBrush(staticTableStyle.tableBackground), XPosition, YPosition + offsetY, Width, rowHeight);
 			kartka.Graphics.DrawLine(pen, XPosition, YPosition + offsetY + rowHeight, XPosition + Width, YPosition + offsetY + rowHeight);
 			StringFormat format = new StringFormat();
 			format.Alignment = StringAlignment.Near;
@@ -766,7 +766,7 @@ internal class PrintInstruction
 					if (values[k] is string)
 					{
 						string cellText = values[k].ToString();
-						kartka.Graphics.DrawString(cellText, staticTableStyle.tableFont, (Brush)new SolidBrush(staticTableStyle.tableFontColor), cell, cellFormat);
+						kartka.Graphics.DrawString(cellText, staticTableStyle.tableFont, new SolidBrush(staticTableStyle.tableFontColor), cell, cellFormat);
 					}
 					else if (values[k] is Image)
 					{
