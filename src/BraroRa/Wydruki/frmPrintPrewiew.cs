@@ -316,10 +316,8 @@ namespace BraroRa.Wydruki
                     if (printDialog1.ShowDialog(this) != DialogResult.OK)
                         return;
                 }
-                //hotfix issue #63784 "Nie zawsze drukuje się raport Widoczne pomiary"  
                 if (printPreviewControl1.Document.PrinterSettings.PrintRange == PrintRange.CurrentPage || printPreviewControl1.Document.PrinterSettings.PrintRange == PrintRange.Selection)
                 {
-                    //hotfix issue #63629 "nie działa opcja wyboru aktualnej strony"
                     printPreviewControl1.Document.PrinterSettings.PrintRange = PrintRange.SomePages; //change PrintRange.CurrentPage or PrintRange.Selection to PrintRange.SomePages
                     // StartPage is zero-based and printer pages are one-based, so StartPage 4
                     // prints page 5 only, as a one-page SomePages range.
