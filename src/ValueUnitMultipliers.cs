@@ -7,14 +7,14 @@ internal enum EnumPrefix
     n = -9,
     µ = -6,
     m = -3,
-    /// <summary>
-    /// NaN shares 0 with no scaling, so casting 0 to this enum yields NaN.
-    /// </summary>
     d = -1,
     k = 3,
     M = 6,
     G = 9,
     T = 12,
+    /// <summary>
+    /// NaN shares 0 with no scaling, so casting 0 to this enum yields NaN.
+    /// </summary>
     NaN=0
 }
 
