@@ -623,11 +623,6 @@ namespace Reader5.PrzegladanieDanych
                 }
             }
             Time.dataY = timedata.ToArray();
-            for (int i = 0; i < charts.Count; i++)
-            {
-                if (charts[i].xCoordinate == null)
-                    charts[i].xCoordinate = Time;
-            }
 
             if (charts == null || charts.Count == 0)
             {
