@@ -504,26 +504,50 @@ namespace Reader5.Tests
         public void Esonel_result_blocks_show_and_their_plot_comes_from_the_plot_store()
         {
             string dir = Support.TempDir();
-            string content = Path.Combine(dir, "content");
-            Directory.CreateDirectory(Path.Combine(content, "plots", "1"));
-            DataFileTests.MakeDb(content, "esonel.esonel", "esonel.sql",
-                "UPDATE results SET measures_json = replace(measures_json, '\"Metadata\":\"Riso\",', '\"Metadata\":\"Riso\",\"TextStates\":[{\"Name\":\"DeviceName\",\"Text\":\"MIC-10k1\"}],');");
-            File.WriteAllText(Path.Combine(content, "data.mdb"), "");
+            string Esonel(string name, string function, string device, params string[] plotsAndJson)
+            {
+                string content = Path.Combine(dir, name);
+                Directory.CreateDirectory(Path.Combine(content, "plots", "1"));
+                DataFileTests.MakeDb(content, "esonel.esonel", "esonel.sql",
+                    "UPDATE results SET measures_json = replace(measures_json, '\"Metadata\":\"Riso\",', '\"Metadata\":\"" + function + "\",\"TextStates\":[{\"Name\":\"DeviceName\",\"Text\":\"" + device + "\"}],');");
+                File.WriteAllText(Path.Combine(content, "data.mdb"), "");
+                for (int i = 0; i < plotsAndJson.Length; i += 2)
+                    File.WriteAllText(Path.Combine(content, "plots", "1", plotsAndJson[i] + ".json"), plotsAndJson[i + 1]);
+                string file = Path.Combine(dir, name + ".esonel");
+                ZipFile.CreateFromDirectory(content, file);
+                return file;
+            }
             string Points(params double[] v) => string.Join(",", v.Select(x => "{\"originalValue\":" + x.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",\"originalUnitPrefix\":\"PFX\",\"flawedResult\":\"No\"}"));
-            File.WriteAllText(Path.Combine(content, "plots", "1", "TimeProgress,RisoOnePair,RisoU,RisoI.json"),
+            string file = Esonel("a", "Riso", "MIC-10k1", "TimeProgress,RisoOnePair,RisoU,RisoI",
                 "[{\"resultName\":\"TimeProgress\",\"unit\":\"s\",\"measureValues\":[" + Points(0, 15, 30).Replace("PFX", "") + "]}," +
                 "{\"resultName\":\"RisoOnePair\",\"unit\":\"Ohm\",\"measureValues\":[" + Points(1.5, 2.5, 3.5).Replace("PFX", "giga") + "]}]");
-            string file = Path.Combine(dir, "a.esonel");
-            ZipFile.CreateFromDirectory(content, file);
+            // An I-V curve of that meter family, in the newer plot format: its first two series share one unit.
+            string Measure(string name, string unit, params int[] v) => "{\"name\":\"" + name + "\",\"unit\":\"" + unit + "\",\"valueFormatterInfo\":{\"styleThresholdList\":[]},\"flawedValues\":[" + string.Join(",", v.Select(x => "{\"value\":" + x + "}")) + "]}";
+            string Plot(string x, string y, params int[] v) => "{\"dbVersion\":\"2\",\"measurementData\":[{\"Submeasure\":[" + Measure(x, "Volt", 0, 10, 20) + "]},{\"Submeasure\":[" + Measure(y, "Ampere", v) + "]}]}";
+            string shared = Esonel("b", "IvCurve", "MIC_10k1", "U,PowerP,Isc,I", Plot("U", "Isc", 100, 200, 500), "USTC,PowerSTC,IscSTC,ISTC", Plot("USTC", "IscSTC", -50, 0, 50));
             Window(form =>
             {
-                Control view = Show(form, file, "3");
-                var block = Support.All<Reader5.PrzegladanieDanych.Tests.EsonelMeasure>(view).Single();
-                PictureBox plot = Support.All<PictureBox>(block).Single(p => p != Get<PictureBox>(block, "pictureBox1"));
-                Chart chart = Charts(() => typeof(Control).GetMethod("OnClick", Any).Invoke(plot, new object[] { EventArgs.Empty })).Single();
+                PictureBox PlotIcon(string esonel)
+                {
+                    var block = Support.All<Reader5.PrzegladanieDanych.Tests.EsonelMeasure>(Show(form, esonel, "3")).Single();
+                    return Support.All<PictureBox>(block).Single(p => p != Get<PictureBox>(block, "pictureBox1"));
+                }
+                void ClickPlot(PictureBox plot) => typeof(Control).GetMethod("OnClick", Any).Invoke(plot, new object[] { EventArgs.Empty });
+                PictureBox icon = PlotIcon(file);
+                Chart chart = Charts(() => ClickPlot(icon)).Single();
                 double[][] riso = chart.Curves.Values.Single();
                 Assert.Equal(new double[] { 0, 15, 30 }, riso[0]);
                 Assert.Equal(new[] { 1.5e9, 2.5e9, 3.5e9 }, riso[1]);
+
+                // Both Y axes get one scale that holds both series.
+                icon = PlotIcon(shared);
+                double[] scales = null;
+                Charts(() => ClickPlot(icon), f =>
+                {
+                    GraphPane pane = Get<ZedGraphControl>(f, "zedGraphControl1").GraphPane;
+                    scales = new[] { pane.YAxis.Scale.Min, pane.YAxis.Scale.Max, pane.Y2Axis.Scale.Min, pane.Y2Axis.Scale.Max };
+                });
+                Assert.Equal(new[] { -55.0, 550, -55, 550 }, scales.Select(v => Math.Round(v, 6)));
             });
         }
 

@@ -327,8 +327,8 @@ namespace Reader5.PrzegladanieDanych
             }
             Process myProcess = new Process();
             myProcess.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
-            myProcess.StartInfo.Arguments = "-n C:\\Users\\User\\source\\repos\\ConsoleApp3\\ConsoleApp3\\bin\\Debug\\net5.0\\objectbox \"" + id.Replace("\"", "").TrimEnd('\\') + "\"";
-            myProcess.StartInfo.FileName = "C:\\Users\\User\\Desktop\\ObjectBoxTesty\\cli\\main.exe";
+            myProcess.StartInfo.Arguments = "-n \"" + System.IO.Path.GetDirectoryName(_owner.plikDanych.filePath) + "\" \"" + id.Replace("\"", "").TrimEnd('\\') + "\"";
+            myProcess.StartInfo.FileName = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + "\\CLIDartProgram\\main.exe";
             myProcess.StartInfo.UseShellExecute = false;
             myProcess.StartInfo.CreateNoWindow = true;
             myProcess.StartInfo.RedirectStandardOutput = true;

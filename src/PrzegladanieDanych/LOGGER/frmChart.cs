@@ -1203,8 +1203,8 @@ namespace Reader5.PrzegladanieDanych.LOGGER
                 {
                     pane.XAxis.Title.Text = serie[0].xLabel;
                 }
-                // Resets the clamp limits. The loop below sets only the axis scales and never
-                // these fields, so the limits stay at 0.
+                // Resets the limits. The loop below widens yMin/yMax (left axes) and y2Min/y2Max
+                // (right axes) to each curve's scale; the shared-unit scale below reads them.
                 xMin = 0;
                 xMax = 0;
                 yMin = 0;
@@ -1226,6 +1226,16 @@ namespace Reader5.PrzegladanieDanych.LOGGER
                         ymin = (ymin > 0) ? 0 : ymin - Math.Abs(ymin) * 0.1; //na początku wykresu zawsze będzie trochę miejsca poza pomiarami
                         xmax = (xmax > 0.5 )? xmax*1.1 : xmax; //do każdego wykresu dodaje 10% miejsca jeżeli jest miejsce zawsze poza pomiarami
                         ymax *= 1.1;
+                        if (item.IsY2Axis)
+                        {
+                            y2Min = Math.Min(y2Min, ymin);
+                            y2Max = Math.Max(y2Max, ymax);
+                        }
+                        else
+                        {
+                            yMin = Math.Min(yMin, ymin);
+                            yMax = Math.Max(yMax, ymax);
+                        }
 
                         item.GetYAxis(pane).Scale.Min = ymin;
                         item.GetYAxis(pane).Scale.Max = ymax;
