@@ -119,13 +119,19 @@ namespace Reader5.Tests
             reader.Close();
         }
 
-        internal static string MakeEsonel(string dir)
+        /// <summary>plotsAndJson pairs a line set with its JSON; they form result 1's plot store.</summary>
+        internal static string MakeEsonel(string dir, string name = "a", string extraSql = "", params string[] plotsAndJson)
         {
-            string content = Path.Combine(dir, "content");
+            string content = Path.Combine(dir, name);
             Directory.CreateDirectory(content);
-            MakeDb(content, "esonel.esonel", "esonel.sql");
+            MakeDb(content, "esonel.esonel", "esonel.sql", extraSql);
             File.WriteAllText(Path.Combine(content, "data.mdb"), "");
-            string file = Path.Combine(dir, "a.esonel");
+            for (int i = 0; i < plotsAndJson.Length; i += 2)
+            {
+                Directory.CreateDirectory(Path.Combine(content, "plots", "1"));
+                File.WriteAllText(Path.Combine(content, "plots", "1", plotsAndJson[i] + ".json"), plotsAndJson[i + 1]);
+            }
+            string file = Path.Combine(dir, name + ".esonel");
             ZipFile.CreateFromDirectory(content, file);
             return file;
         }

@@ -504,19 +504,8 @@ namespace Reader5.Tests
         public void Esonel_result_blocks_show_and_their_plot_comes_from_the_plot_store()
         {
             string dir = Support.TempDir();
-            string Esonel(string name, string function, string device, params string[] plotsAndJson)
-            {
-                string content = Path.Combine(dir, name);
-                Directory.CreateDirectory(Path.Combine(content, "plots", "1"));
-                DataFileTests.MakeDb(content, "esonel.esonel", "esonel.sql",
-                    "UPDATE results SET measures_json = replace(measures_json, '\"Metadata\":\"Riso\",', '\"Metadata\":\"" + function + "\",\"TextStates\":[{\"Name\":\"DeviceName\",\"Text\":\"" + device + "\"}],');");
-                File.WriteAllText(Path.Combine(content, "data.mdb"), "");
-                for (int i = 0; i < plotsAndJson.Length; i += 2)
-                    File.WriteAllText(Path.Combine(content, "plots", "1", plotsAndJson[i] + ".json"), plotsAndJson[i + 1]);
-                string file = Path.Combine(dir, name + ".esonel");
-                ZipFile.CreateFromDirectory(content, file);
-                return file;
-            }
+            string Esonel(string name, string function, string device, params string[] plotsAndJson) => DataFileTests.MakeEsonel(dir, name,
+                "UPDATE results SET measures_json = replace(measures_json, '\"Metadata\":\"Riso\",', '\"Metadata\":\"" + function + "\",\"TextStates\":[{\"Name\":\"DeviceName\",\"Text\":\"" + device + "\"}],');", plotsAndJson);
             string Points(params double[] v) => string.Join(",", v.Select(x => "{\"originalValue\":" + x.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",\"originalUnitPrefix\":\"PFX\",\"flawedResult\":\"No\"}"));
             string file = Esonel("a", "Riso", "MIC-10k1", "TimeProgress,RisoOnePair,RisoU,RisoI",
                 "[{\"resultName\":\"TimeProgress\",\"unit\":\"s\",\"measureValues\":[" + Points(0, 15, 30).Replace("PFX", "") + "]}," +
